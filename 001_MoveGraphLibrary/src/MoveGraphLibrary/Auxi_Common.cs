@@ -1,0 +1,20 @@
+using System;
+
+namespace MoveGraphLibrary
+{
+public static class Auxi_Common
+{
+    public static string LogoText
+    {
+        get { return ("MoveGraphLibrary\nmovable, resizable and rotatable graphical objects"); }
+    }
+
+    // add delta, then bring the angle into [-180, 180]
+    public static void ChangeAngle(ref int angle, int delta)
+    {
+        angle = (angle + delta) % 360;
+        if (angle > 180) angle -= 360;
+        else if (angle < -180) angle += 360;
+    }
+}
+}

@@ -1,0 +1,77 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace MoveGraphLibrary
+{
+public static class Auxi_Drawing
+{
+    public static void MeasureString(Control ctrl, string str, Font font, out SizeF size)
+    {
+        using (Graphics grfx = ctrl.CreateGraphics())
+        {
+            size = grfx.MeasureString(str, font);
+        }
+    }
+
+    // The 9 points of a text frame (indexed by TextBasicPoint), turned by angle degrees
+    // counterclockwise around the basic point, which stands at ptBasic
+    public static Point[] TextGeometry(SizeF size, int angle, Point ptBasic, TextBasicPoint basic)
+    {
+        double a = angle * Math.PI / 180;
+        double uxX = Math.Cos(a), uxY = -Math.Sin(a);     // along the text
+        double vyX = Math.Sin(a), vyY = Math.Cos(a);      // down the text
+        int ib = (int) basic;
+        double cb = (ib % 3) * size.Width / 2;
+        double rb = (ib / 3) * size.Height / 2;
+        Point[] pts = new Point[9];
+        for (int i = 0; i < 9; i++)
+        {
+            double c = (i % 3) * size.Width / 2 - cb;
+            double r = (i / 3) * size.Height / 2 - rb;
+            pts[i] = new Point(Convert.ToInt32(ptBasic.X + c * uxX + r * vyX),
+                               Convert.ToInt32(ptBasic.Y + c * uxY + r * vyY));
+        }
+        return (pts);
+    }
+
+    // the text turned by angle degrees counterclockwise, with its left top corner at ptLT
+    public static void TransformedText(Graphics grfx, string str, Point ptLT, Font font, int angle, Color clr)
+    {
+        System.Drawing.Drawing2D.GraphicsState state = grfx.Save();
+        grfx.TranslateTransform(ptLT.X, ptLT.Y);
+        grfx.RotateTransform(-angle);
+        using (SolidBrush brush = new SolidBrush(clr))
+        {
+            grfx.DrawString(str, font, brush, 0, 0);
+        }
+        grfx.Restore(state);
+    }
+
+    // the text turned around its basic point, which stands at ptBasic; returns the bounds of the turned frame
+    public static Rectangle RotatedText(Graphics grfx, string str, Font font, int angle, Color clr, Point ptBasic, TextBasicPoint basic)
+    {
+        SizeF size = grfx.MeasureString(str, font);
+        Point[] pts = TextGeometry(size, angle, ptBasic, basic);
+        TransformedText(grfx, str, pts[0], font, angle, clr);
+        int[] corners = new int[] { 0, 2, 6, 8 };
+        int xMin = pts[0].X, xMax = pts[0].X, yMin = pts[0].Y, yMax = pts[0].Y;
+        foreach (int i in corners)
+        {
+            xMin = Math.Min(xMin, pts[i].X);
+            xMax = Math.Max(xMax, pts[i].X);
+            yMin = Math.Min(yMin, pts[i].Y);
+            yMax = Math.Max(yMax, pts[i].Y);
+        }
+        return (Rectangle.FromLTRB(xMin, yMin, xMax, yMax));
+    }
+
+    public static void FillEllipse(Graphics grfx, Color clr, Point ptCenter, int radius)
+    {
+        using (SolidBrush brush = new SolidBrush(clr))
+        {
+            grfx.FillEllipse(brush, ptCenter.X - radius, ptCenter.Y - radius, 2 * radius, 2 * radius);
+        }
+    }
+}
+}

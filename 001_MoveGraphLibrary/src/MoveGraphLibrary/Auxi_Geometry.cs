@@ -1,0 +1,39 @@
+using System;
+using System.Drawing;
+
+namespace MoveGraphLibrary
+{
+public static class Auxi_Geometry
+{
+    public static double Distance(Point pt0, Point pt1)
+    {
+        double dx = pt1.X - pt0.X;
+        double dy = pt1.Y - pt0.Y;
+        return (Math.Sqrt(dx * dx + dy * dy));
+    }
+
+    public static Point Middle(Rectangle rc)
+    {
+        return (new Point((rc.Left + rc.Right) / 2, (rc.Top + rc.Bottom) / 2));
+    }
+
+    // even-odd rule, so the order of the vertices does not matter; a degenerate polygon holds nothing
+    public static bool InsideConvexPolygon(Point pt, Point[] poly)
+    {
+        if (poly == null || poly.Length < 3)
+        {
+            return (false);
+        }
+        bool bInside = false;
+        for (int i = 0, j = poly.Length - 1; i < poly.Length; j = i++)
+        {
+            if ((poly[i].Y > pt.Y) != (poly[j].Y > pt.Y) &&
+                pt.X < (double) (poly[j].X - poly[i].X) * (pt.Y - poly[i].Y) / (poly[j].Y - poly[i].Y) + poly[i].X)
+            {
+                bInside = !bInside;
+            }
+        }
+        return (bInside);
+    }
+}
+}

@@ -1,0 +1,4 @@
+namespace MoveGraphLibrary
+{
+public delegate void Delegate_NoParams();
+}

@@ -1,0 +1,4 @@
+namespace MoveGraphLibrary
+{
+public enum MovementFreedom { None, WE, NS, Any };
+}

@@ -1,0 +1,4 @@
+namespace MoveGraphLibrary
+{
+public enum RoundPlotTextView { tvText, tvValue, tvPercent, tvTextValue, tvTextPercent, tvValuePercent, tvTextValuePercent };
+}
