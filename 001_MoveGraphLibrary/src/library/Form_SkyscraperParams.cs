@@ -542,11 +542,13 @@ namespace MoveGraphLibrary
   void PositionDensity()
   {
    Rectangle rcPlane= panelDensity.ClientRectangle;
-   Point ptOrigin= new Point( (rcPlane.Left + rcPlane.Right)/2, 36 );
+   // the designed 36, 50 and 25 pixels, in proportion to the (autoscaled) panel
+   Point ptOrigin= new Point( (rcPlane.Left + rcPlane.Right)/2, rcPlane.Height*37/100 );
+   int cxAxis= rcPlane.Width*38/100, cyAxis= rcPlane.Height*26/100;
 
    xyzDensity= new XYZcoordinates( ptOrigin,
-                     new Point(ptOrigin.X-50, ptOrigin.Y+25),
-                     new Point(ptOrigin.X+50, ptOrigin.Y+25),
+                     new Point(ptOrigin.X-cxAxis, ptOrigin.Y+cyAxis),
+                     new Point(ptOrigin.X+cxAxis, ptOrigin.Y+cyAxis),
                      new Point( ptOrigin.X, 1 ) );
    xyzDensity.XEndValue= xyzDensity.YEndValue= xyzDensity.ZEndValue= 1.0;
    xyzDensity.XText= "";  xyzDensity.YText= "";  xyzDensity.ZText= "";

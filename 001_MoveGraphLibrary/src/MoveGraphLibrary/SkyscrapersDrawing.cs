@@ -1,0 +1,5 @@
+namespace MoveGraphLibrary
+{
+// the direction of the rows of a Skyscrapers chart
+public enum SkyscrapersDrawing { AlongX, AlongY };
+}
