@@ -19,5 +19,35 @@ public static class Auxi_Convert
     {
         return (new Size(Convert.ToInt32(strs[iStart]), Convert.ToInt32(strs[iStart + 1])));
     }
+
+    public static bool IntoDouble(string str, string strValueName, ref double fVal, bool bShowMessage)
+    {
+        double f;
+        if (double.TryParse(str, out f) && !double.IsNaN(f) && !double.IsInfinity(f))
+        {
+            fVal = f;
+            return (true);
+        }
+        if (bShowMessage)
+        {
+            System.Windows.Forms.MessageBox.Show("Wrong number: \"" + str + "\"", strValueName, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+        }
+        return (false);
+    }
+
+    public static bool IntoInt(string str, ref int nVal, bool bShowMessage)
+    {
+        int n;
+        if (int.TryParse(str, out n))
+        {
+            nVal = n;
+            return (true);
+        }
+        if (bShowMessage)
+        {
+            System.Windows.Forms.MessageBox.Show("Wrong integer: \"" + str + "\"", "Wrong value", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+        }
+        return (false);
+    }
 }
 }
