@@ -604,8 +604,14 @@ public class NumScale : GraphicalObject
         }
     }
 
+    // a hidden scale cannot be caught
     public override void DefineContour()
     {
+        if (!bVisible)
+        {
+            contour = new Contour(new ContourApex[0], false);
+            return;
+        }
         Rectangle rc = Frame;
         rc.Inflate(2, 2);
         contour = new Contour(rc, ContourResize.None, 0);
