@@ -227,6 +227,11 @@ public class NumScaleTests
         scale.AdjustRB = true;
         Assert.Equal(0, scale.ValueLT, 9);
         Assert.Equal(10, scale.ValueRB, 9);
+        scale.GridOrigin = GridOrigin.ByMinLines;       // again: the wider range must not widen the step
+        Assert.Equal(2, scale.GridStep, 9);
+        Assert.Equal(10, scale.ValueRB, 9);
+        scale.AdjustLT = false;
+        Assert.Equal(0.3, scale.ValueLT, 9);
 
         // a falling scale is adjusted outwards too
         NumScale down = new NumScale(0.9, 0.05, 0.25, true, true, new Point(0, 0), new Point(0, 300),

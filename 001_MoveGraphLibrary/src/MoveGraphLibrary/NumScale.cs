@@ -14,6 +14,7 @@ public class NumScale : GraphicalObject
 
     private Point ptLT, ptRB;
     private Side sideTicks;
+    private double fSetLT, fSetRB;          // the ends as they were set; ValueLT and ValueRB are them adjusted
     private double fValueLT, fValueRB, fGridStep;
     private int nMinGridLines = 3;
     private GridOrigin gridOrigin = GridOrigin.ByStep;
@@ -49,9 +50,9 @@ public class NumScale : GraphicalObject
                     Point ptLTin, Point ptRBin, Side sideTicksIn, TextBasicPoint rotCenterIn,
                     int cxShift, int cyShift, int angle)
     {
-        fValueLT = fLT;
-        fValueRB = (fRB != fLT) ? fRB : fLT + 1;
-        fGridStep = (fStep != 0) ? Math.Abs(fStep) : Math.Abs(fValueRB - fValueLT);
+        fSetLT = fLT;
+        fSetRB = (fRB != fLT) ? fRB : fLT + 1;
+        fGridStep = (fStep != 0) ? Math.Abs(fStep) : Math.Abs(fSetRB - fSetLT);
         bAdjustLT = adjustLT;
         bAdjustRB = adjustRB;
         SetLine(ptLTin, ptRBin, sideTicksIn);
@@ -115,9 +116,9 @@ public class NumScale : GraphicalObject
         get { return (fValueLT); }
         set
         {
-            if (value != fValueRB)
+            if (value != fValueRB && value != fSetRB)
             {
-                fValueLT = value;
+                fSetLT = value;
                 CheckGrid();
             }
         }
@@ -127,9 +128,9 @@ public class NumScale : GraphicalObject
         get { return (fValueRB); }
         set
         {
-            if (value != fValueLT)
+            if (value != fValueLT && value != fSetLT)
             {
-                fValueRB = value;
+                fSetRB = value;
                 CheckGrid();
             }
         }
@@ -140,9 +141,9 @@ public class NumScale : GraphicalObject
         {
             return (false);
         }
-        double f = fValueLT;
-        fValueLT = fValueRB;
-        fValueRB = f;
+        double f = fSetLT;
+        fSetLT = fSetRB;
+        fSetRB = f;
         CheckGrid();
         return (true);
     }
@@ -199,6 +200,8 @@ public class NumScale : GraphicalObject
     // then the ends that are to be adjusted go outwards to the nearest grid line
     private void CheckGrid()
     {
+        fValueLT = fSetLT;
+        fValueRB = fSetRB;
         double fLo = Math.Min(fValueLT, fValueRB);
         double fHi = Math.Max(fValueLT, fValueRB);
         if (gridOrigin == GridOrigin.ByMinLines)
