@@ -247,6 +247,7 @@ public class NumScaleTests
         NumScale scale = new NumScale(1, 0, 0.25, false, false, new Point(200, 10), new Point(200, 310),
                                       Side.E, TextBasicPoint.W, 12, 0, 0);
         scale.ValuesFormat = "F2";
+        Assert.Equal(2, scale.DecPlaces);
         Bitmap bmp = new Bitmap(300, 330);
         using (Graphics grfx = Graphics.FromImage(bmp))
         {

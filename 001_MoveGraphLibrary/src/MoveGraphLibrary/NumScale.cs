@@ -334,11 +334,21 @@ public class NumScale : GraphicalObject
             }
         }
     }
-    // numeric format string, used instead of DecPlaces while it is set
+    // numeric format string, used instead of DecPlaces while it is set;
+    // the precision of a standard format ("F2") also goes to DecPlaces, which the dialog shows
     public string ValuesFormat
     {
         get { return (strFormat); }
-        set { strFormat = value; }
+        set
+        {
+            strFormat = value;
+            int n;
+            if (!String.IsNullOrEmpty(value) && value.Length <= 3 && Char.IsLetter(value[0]) &&
+                int.TryParse(value.Substring(1), out n) && n <= 20)
+            {
+                nDecPlaces = n;
+            }
+        }
     }
     public int TextsAngle
     {
