@@ -16,5 +16,15 @@ public static class Auxi_Common
         if (angle > 180) angle -= 360;
         else if (angle < -180) angle += 360;
     }
+
+    // true when no value is bigger than the one before it
+    public static bool DescendValues(double[] vals)
+    {
+        for (int i = 1; i < vals.Length; i++)
+        {
+            if (vals[i] > vals[i - 1]) return (false);
+        }
+        return (true);
+    }
 }
 }

@@ -484,6 +484,8 @@ namespace MoveGraphLibrary
 		// need render sketch figure
 		private void ClientSizeChanged_panelSketch(object sender, EventArgs e)
 		{
+			if (ring == null)  // autoscaling in InitializeComponent comes before InitParams
+				return;
 			SketchParameters();
 			panelSketch.Invalidate();
 		}
@@ -1057,7 +1059,6 @@ namespace MoveGraphLibrary
 					{
 						ring.Inflate(nMin - ring.InnerRadius);
 						ring.MinimumInsideRadius = nMin;  // if minimum is not toooo small...
-						positiveMinInRadius.Text = ring.MinimumInsideRadius.ToString();
 
 						// refresh the form and parent-form
 						if (Changed != null)
@@ -1066,7 +1067,6 @@ namespace MoveGraphLibrary
 					else
 					{
 						ring.MinimumInsideRadius = nMin;
-						positiveMinInRadius.Text = ring.MinimumInsideRadius.ToString();
 					}
 				}
 			}
@@ -1090,7 +1090,6 @@ namespace MoveGraphLibrary
 					{
 						ring.Width = nMin;
 						ring.MinimumWidth = nMin;
-						positiveMinRingWidth.Text = ring.MinimumWidth.ToString();
 
 						// refresh the form and parent-form
 						if (Changed != null)
@@ -1099,7 +1098,6 @@ namespace MoveGraphLibrary
 					else
 					{
 						ring.MinimumWidth = nMin;
-						positiveMinRingWidth.Text = ring.MinimumWidth.ToString();
 					}
 				}
 			}
