@@ -483,6 +483,10 @@ public class Ring
         if (formParams != null)
         {
             formParams.RedrawSketch();
+            if (bShowTexts)
+            {
+                formParams.ShowTextAngle();
+            }
         }
     }
 }
