@@ -16,5 +16,10 @@ public static class Auxi_Common
         if (angle > 180) angle -= 360;
         else if (angle < -180) angle += 360;
     }
+
+    public static string[] strDays = new string[] { "Monday", "Tuesday", "Wednesday", "Thursday", "Friday", "Saturday", "Sunday" };
+
+    public static string[] strMonths = new string[] { "January", "February", "March", "April", "May", "June",
+                                                      "July", "August", "September", "October", "November", "December" };
 }
 }

@@ -18,6 +18,7 @@ public class Form_Main : Form
         FormBorderStyle = FormBorderStyle.FixedSingle;
         MaximizeBox = false;
         StartPosition = FormStartPosition.CenterScreen;
+        AddButton("Sets of rings", delegate { new Form_RingSets().Show(); });
     }
 
     private void AddButton(string text, EventHandler onClick)

@@ -172,7 +172,7 @@ namespace Test_MoveGraphLibrary
                     if( dist <= 3.0 )
                         MenuSelection(mover.WasCaughtObject);
                 }
-                else
+                else if( dist <= 3.0 )
                     NewRingSet(ptMouse_Down);
            }
         }
@@ -528,9 +528,9 @@ namespace Test_MoveGraphLibrary
             string txtQuestion, title = ringsets[iRingSetTouched].Title;
 
             if( title != null )
-                txtQuestion = "Do you want to delete PieChart \"" + title  + "\" ?";
+                txtQuestion = "Do you want to delete RingSet \"" + title  + "\" ?";
             else
-                txtQuestion = "Do you want to delete the touched PieChart?";
+                txtQuestion = "Do you want to delete the touched RingSet?";
 
             if( DialogResult.Yes == MessageBox.Show(txtQuestion, "Delete RingSet"
                                     , MessageBoxButtons.YesNo, MessageBoxIcon.Question

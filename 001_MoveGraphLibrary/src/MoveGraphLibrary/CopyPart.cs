@@ -1,0 +1,4 @@
+namespace MoveGraphLibrary
+{
+public enum CopyPart { cpRings, cpRingSet };
+}

@@ -1,0 +1,4 @@
+namespace MoveGraphLibrary
+{
+public enum ViewPart { vpRings, vpCommentsToSectors };
+}

@@ -1,0 +1,4 @@
+namespace Test_MoveGraphLibrary
+{
+public enum Sample { sColor, sFont, sRadius, sAngle, sTextView };
+}
