@@ -293,6 +293,11 @@ public class RingSet : GraphicalObject
     // cpRings: the rings only; cpRingSet: the rings with their visible comments
     public void IntoClipboard(CopyPart part, Color back)
     {
+        Clipboard.SetDataObject(Picture(part, back), true);
+    }
+
+    private Bitmap Picture(CopyPart part, Color back)
+    {
         int r = OuterMostRadius + 1;
         Rectangle rc = new Rectangle(ptCenter.X - r, ptCenter.Y - r, 2 * r + 1, 2 * r + 1);
         if (part == CopyPart.cpRingSet)
@@ -329,7 +334,7 @@ public class RingSet : GraphicalObject
                 Draw(grfx);
             }
         }
-        Clipboard.SetDataObject(bmp, true);
+        return (bmp);
     }
 
     private static Rectangle Bounds(Point[] pts)
