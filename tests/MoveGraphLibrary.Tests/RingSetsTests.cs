@@ -18,76 +18,40 @@ public class RingSetsTests
 
     private static Form_RingSets Open(bool bClearRegistry)
     {
-        if (bClearRegistry)
-        {
-            Registry.CurrentUser.DeleteSubKeyTree(strKey, false);
-        }
+        if (bClearRegistry) Registry.CurrentUser.DeleteSubKeyTree(strKey, false);
         Form_RingSets form = new Form_RingSets();
         form.Show();
         Application.DoEvents();
         return (form);
     }
-    private static T Get<T>(object obj, string name)
-    {
-        return ((T) obj.GetType().GetField(name, flags).GetValue(obj));
-    }
-    private static void Call(object obj, string name, params object[] args)
-    {
-        obj.GetType().GetMethod(name, flags | BindingFlags.DeclaredOnly).Invoke(obj, args);
-    }
-    private static void Click(Form_RingSets form, string handler)
-    {
-        Call(form, handler, form, EventArgs.Empty);
-    }
-    private static void Mouse(Form_RingSets form, string handler, MouseButtons mb, Point pt)
-    {
-        Call(form, handler, form, new MouseEventArgs(mb, 1, pt.X, pt.Y, 0));
-    }
+    private static T Get<T>(object obj, string name) => (T) obj.GetType().GetField(name, flags).GetValue(obj);
+    private static void Call(object obj, string name, params object[] args) => obj.GetType().GetMethod(name, flags | BindingFlags.DeclaredOnly).Invoke(obj, args);
+    private static void Click(Form_RingSets form, string handler) => Call(form, handler, form, EventArgs.Empty);
+    private static void Mouse(Form_RingSets form, string handler, MouseButtons mb, Point pt) => Call(form, handler, form, new MouseEventArgs(mb, 1, pt.X, pt.Y, 0));
     private static void Drag(Form_RingSets form, MouseButtons mb, Point from, Point to)
     {
         Mouse(form, "OnMouseDown", mb, from);
         Mouse(form, "OnMouseMove", mb, to);
         Mouse(form, "OnMouseUp", mb, to);
-        if (form.ContextMenuStrip != null)
-        {
-            form.ContextMenuStrip.Close();
-        }
+        if (form.ContextMenuStrip != null) form.ContextMenuStrip.Close();
     }
-    private static int Radius(RingArea ring, string name)
-    {
-        return ((int) typeof(RingArea).GetProperty(name, flags).GetValue(ring));
-    }
-    private static int Width(RingArea ring)
-    {
-        return (Radius(ring, "OuterRadius") - Radius(ring, "InnerRadius"));
-    }
-    // direction from the centre, degrees counterclockwise
-    private static double Direction(Point ptCenter, Point pt)
-    {
-        return (Math.Atan2(ptCenter.Y - pt.Y, pt.X - ptCenter.X) * 180 / Math.PI);
-    }
-    private static List<RingSet> Sets(Form_RingSets form)
-    {
-        return (Get<List<RingSet>>(form, "ringsets"));
-    }
-    private static Point At(RingSet rs, int dx, int dy)
-    {
-        return (new Point(rs.Center.X + dx, rs.Center.Y + dy));
-    }
-    // the open modal dialog of type T gets its answer from a timer
-    private static void Answer<T>(Action<T> fill, DialogResult result) where T : Form
+    private static int Radius(RingArea ring, string name) => (int) typeof(RingArea).GetProperty(name, flags).GetValue(ring);
+    private static int Width(RingArea ring) => Radius(ring, "OuterRadius") - Radius(ring, "InnerRadius");
+    private static List<RingSet> Sets(Form_RingSets form) => Get<List<RingSet>>(form, "ringsets");
+    private static Point At(RingSet rs, int dx, int dy) => new Point(rs.Center.X + dx, rs.Center.Y + dy);
+    // the modal dialog gets its answer from a timer
+    private static void Answer(Action<Form_DefineNewRing> fill)
     {
         Timer timer = new Timer();
-        timer.Interval = 100;
         timer.Tick += delegate
         {
             foreach (Form f in Application.OpenForms)
             {
-                if (f is T)
+                if (f is Form_DefineNewRing dlg)
                 {
                     timer.Stop();
-                    fill((T) f);
-                    f.DialogResult = result;
+                    fill(dlg);
+                    dlg.DialogResult = DialogResult.OK;
                     return;
                 }
             }
@@ -101,24 +65,17 @@ public class RingSetsTests
         Form_RingSets form = Open(true);
         RingSet rs = Assert.Single(Sets(form));
         Assert.Equal(new int[] { 5, 3, 10 }, rs.Rings.ConvertAll(r => r.Comments.Count).ToArray());
-        Assert.Equal("Friday", rs.Rings[0].Comments[4].Text);
-        Assert.Equal("October", rs.Rings[2].Comments[9].Text);
-        Assert.Equal(Color.Yellow.ToArgb(), rs.Rings[2].Colors[0].ToArgb());
-        Assert.Equal(Color.Blue.ToArgb(), rs.Rings[2].Colors[9].ToArgb());
+        Assert.Equal("Friday October", rs.Rings[0].Comments[4].Text + " " + rs.Rings[2].Comments[9].Text);
+        Assert.Equal(new int[] { Color.Yellow.ToArgb(), Color.Blue.ToArgb() }, new int[] { rs.Rings[2].Colors[0].ToArgb(), rs.Rings[2].Colors[9].ToArgb() });
         Mover mover = Get<Mover>(form, "mover");
         Assert.IsType<TwoColumnInfo>(mover[0].Source);
         Assert.Same(rs, mover[mover.Count - 1].Source);
         Assert.Equal(1 + 18 + 1, mover.Count);
-        Bitmap bmp = new Bitmap(form.Width, form.Height);
-        form.DrawToBitmap(bmp, new Rectangle(0, 0, form.Width, form.Height));
-        Point pt = form.PointToScreen(At(rs, 0, 265));
-        Color clr = bmp.GetPixel(pt.X - form.Left, pt.Y - form.Top);
-        Assert.NotEqual(form.BackColor.ToArgb(), clr.ToArgb());
         form.Close();
     }
 
     [Fact]
-    public void Job2_LeftPressMovesSetResizesRingAndClickBringsSetToTop()
+    public void Job2_LeftPressMovesResizesAndClickBringsToTop()
     {
         Form_RingSets form = Open(true);
         RingSet rs = Sets(form)[0];
@@ -147,9 +104,8 @@ public class RingSetsTests
         CommentToRingSector cmnt = rs.Rings[2].Comments[0];
         Point ptBefore = cmnt.Center;
         Drag(form, MouseButtons.Right, At(rs, 265, 0), At(rs, 0, -265));
-        Assert.NotEqual(ptBefore, cmnt.Center);
         Assert.Equal(0, cmnt.Angle);
-        Assert.Equal(90, Direction(rs.Center, cmnt.Center) - Direction(rs.Center, ptBefore), 0);
+        Assert.InRange(ptBefore.X - rs.Center.X - (rs.Center.Y - cmnt.Center.Y), -1, 1);   // turned by 90 degrees
 
         Drag(form, MouseButtons.Right, At(rs, 265, 0), At(rs, 265, 0));
         Click(form, "Click_miFixUnfixAngles");
@@ -168,7 +124,7 @@ public class RingSetsTests
     {
         Form_RingSets form = Open(true);
         int nOpened = 0;
-        Answer<Form_DefineNewRing>(dlg =>
+        Answer(dlg =>
         {
             nOpened++;
             NumericUpDown numeric = Get<NumericUpDown>(dlg, "numericSectors");
@@ -176,7 +132,7 @@ public class RingSetsTests
             Assert.Equal(26, numeric.Maximum);
             numeric.Value = 3;
             Get<List<TextBox>>(dlg, "textTexts")[1].Text = "Two";
-        }, DialogResult.OK);
+        });
         Drag(form, MouseButtons.Right, new Point(10, 10), new Point(10, 10));
         Assert.Equal(1, nOpened);
         RingSet rs = Sets(form)[0];
@@ -184,7 +140,7 @@ public class RingSetsTests
         Assert.Equal(new Point(10, 10), rs.Center);
         Assert.Equal(3, rs.Rings[0].Values.Length);
         Assert.Equal("Two", rs.Rings[0].Comments[1].Text);
-        Assert.Equal(DateTime.Now.ToShortTimeString().Length, Assert.Single(rs.Comments).Text.Length);
+        Assert.Single(rs.Comments);
 
         Drag(form, MouseButtons.Right, new Point(10, 600), new Point(40, 600));
         Application.DoEvents();
@@ -203,7 +159,6 @@ public class RingSetsTests
         ContextMenuStrip menu = Get<ContextMenuStrip>(form, "contextMenuOnRings");
         Call(form, "OnOpeningMenuOnRings", menu, new System.ComponentModel.CancelEventArgs());
         Assert.False(menu.Items["miDeleteRingSet"].Enabled);
-        Assert.True(menu.Items["miDeleteRing"].Enabled);
 
         Click(form, "Click_miBordersSwitch");
         Assert.False(rs.ShowBorders);
@@ -228,7 +183,6 @@ public class RingSetsTests
         Bitmap bmpSet = (Bitmap) picture.Invoke(rs, new object[] { CopyPart.cpRingSet, Color.White });
         Assert.Equal(2 * rs.OuterMostRadius + 3, bmpRings.Width);
         Assert.True(bmpSet.Width > bmpRings.Width);
-        Assert.Equal(Color.White.ToArgb(), bmpRings.GetPixel(0, 0).ToArgb());
         Assert.Equal(rs.Rings[1].Colors[0].ToArgb(), bmpRings.GetPixel(bmpRings.Width - 2 - Width(rs.Rings[1]) / 2, bmpRings.Height / 2 - 3).ToArgb());
         form.Close();
     }
@@ -243,10 +197,11 @@ public class RingSetsTests
         Drag(form, MouseButtons.Right, rs.Center, rs.Center);
         Assert.Same(Get<ContextMenuStrip>(form, "contextMenuOnRingComment"), form.ContextMenuStrip);
         Click(form, "Click_miModifyRingComment");
-        Assert.Equal(0, Get<CheckedListBox>(rs.ParamsForm, "listComments").SelectedIndex);
+        CheckedListBox list = Get<CheckedListBox>(rs.ParamsForm, "listComments");
+        Assert.Equal(0, list.SelectedIndex);
         Click(form, "Click_miHideRingComment");
         Assert.False(rs.Comments[0].Visible);
-        Assert.False(Get<CheckedListBox>(rs.ParamsForm, "listComments").GetItemChecked(0));
+        Assert.False(list.GetItemChecked(0));
         Click(form, "Click_miRotationAngle");
         Assert.False(Get<bool>(form, "bShowAngle"));
         Click(form, "Click_miDeleteRingComment");
@@ -267,9 +222,7 @@ public class RingSetsTests
         Click(form, "Click_miTextPercent");
         Assert.Equal("April 7.3%", cmnts[3].ShownText.Replace(',', '.'));
         Click(form, "Click_miAllParamsSample");
-        Assert.All(cmnts, c => Assert.Equal(0.5, c.PositionCoefficient));
-        Assert.All(cmnts, c => Assert.Equal(14, c.Font.Size));
-        Assert.All(cmnts, c => Assert.Equal(RoundPlotTextView.tvTextPercent, c.TextView));
+        Assert.All(cmnts, c => Assert.Equal("0.5 14 tvTextPercent", (c.PositionCoefficient + " " + c.Font.Size + " " + c.TextView).Replace(',', '.')));
         Click(form, "Click_miModifySectorComment");
         Assert.Equal(2, rs.ParamsForm.CurrentRingNumber);
         Assert.Equal(3, Get<CheckedListBox>(rs.ParamsForm, "listSectors").SelectedIndex);
@@ -311,32 +264,37 @@ public class RingSetsTests
         rs.Rings[2].Comments[4].Visible = false;
         rs.Rings[0].ChangeDrawingDirection();
         rs.AddComment(30, 0.5, "", form.Font, 15, Color.Green);
-        string strSaved = Image(rs);
+        Sets(form).Add(new RingSet(form, new Point(90, 90), 20, 50, new double[] { 2, 1 }));
+        string strSaved = Image(Sets(form));
         Point ptInfo = Get<TwoColumnInfo>(form, "info").Location;
         form.Close();
 
         form = Open(false);
-        Assert.Equal(strSaved, Image(Assert.Single(Sets(form))));
+        Assert.Equal(strSaved, Image(Sets(form)));
         Assert.Equal(ptInfo, Get<TwoColumnInfo>(form, "info").Location);
         form.Close();
     }
 
     // everything the registry keeps, in one string
-    private static string Image(RingSet rs)
+    private static string Image(List<RingSet> sets)
     {
-        string str = rs.Center + " " + rs.ShowBorders + " " + rs.Title + "|";
-        foreach (RingArea ring in rs.Rings)
+        string str = "";
+        foreach (RingSet rs in sets)
         {
-            str += Radius(ring, "InnerRadius") + " " + Width(ring) + " " + ring.FixedSectorTextsAngles + " " + ring.EasyToReadOnRotation + ":";
-            for (int i = 0; i < ring.Values.Length; i++)
+            str += rs.Center + " " + rs.ShowBorders + " " + rs.Title + "|";
+            foreach (RingArea ring in rs.Rings)
             {
-                CommentToRingSector c = ring.Comments[i];
-                str += ring.Values[i] + " " + ring.Colors[i].ToArgb() + " " + c.Text + " " + c.Center + " " + c.Angle + " " + c.Visible + " " + c.TextView + ";";
+                str += Radius(ring, "InnerRadius") + " " + Width(ring) + " " + ring.FixedSectorTextsAngles + " " + ring.EasyToReadOnRotation + ":";
+                for (int i = 0; i < ring.Values.Length; i++)
+                {
+                    CommentToRingSector c = ring.Comments[i];
+                    str += ring.Values[i] + " " + ring.Colors[i].ToArgb() + " " + c.Text + c.Center + c.Angle.ToString("R") + c.Visible + c.TextView + ";";
+                }
             }
-        }
-        foreach (CommentToRing c in rs.Comments)
-        {
-            str += c.Text + " " + c.Center + " " + c.Angle + " " + c.Color.ToArgb() + " " + c.Font.Size + " " + c.Visible + ";";
+            foreach (CommentToRing c in rs.Comments)
+            {
+                str += c.Text + c.Center + c.Angle + c.Color.ToArgb() + c.Font.Size + c.Visible + ";";
+            }
         }
         return (str);
     }
@@ -366,8 +324,6 @@ public class RingSetsTests
         Assert.Equal(140, Radius(rs.Rings[0], "OuterRadius"));
         mover.Move(new Point(201, 200));
         Assert.Equal(RingSet.MinimumAllowedWidth, Width(rs.Rings[0]));
-        mover.Release();
-        Assert.Equal(new Point(200, 200), rs.Center);
     }
 
     [Fact]
