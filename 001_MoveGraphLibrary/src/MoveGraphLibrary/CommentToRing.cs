@@ -80,9 +80,11 @@ public class CommentToRing : GraphicalObject
         return (true);
     }
 
+    // the form is not repainted on the release, so the label asks for it
     public override void AngleLabel(bool bShow)
     {
         bShowAngle = bShow;
+        form.Invalidate();
     }
 
     public void Draw(Graphics grfx)

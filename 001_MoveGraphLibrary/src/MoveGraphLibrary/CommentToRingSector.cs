@@ -112,12 +112,13 @@ public class CommentToRingSector : GraphicalObject
                                                                   MovementFreedom.None, Cursors.SizeAll) }, false);
     }
 
-    // only the move along the radius counts
+    // only the move along the radius counts, and not past the centre
     public override void Move(int cx, int cy)
     {
         double a = ring.SectorMiddleAngle(iSector);
         double dr = cx * Math.Cos(a) - cy * Math.Sin(a);
-        fCoef += dr / (ring.OuterRadius - ring.InnerRadius);
+        double w = ring.OuterRadius - ring.InnerRadius;
+        fCoef = Math.Max(fCoef + dr / w, -ring.InnerRadius / w);
     }
 
     public override bool MoveContourPoint(int i, int cx, int cy, Point ptM, MouseButtons mb)
@@ -130,9 +131,11 @@ public class CommentToRingSector : GraphicalObject
         return (true);
     }
 
+    // the form is not repainted on the release, so the label asks for it
     public override void AngleLabel(bool bShow)
     {
         bShowAngle = bShow;
+        form.Invalidate();
     }
 
     public void Draw(Graphics grfx)
