@@ -48,7 +48,6 @@ public class RingSet : GraphicalObject
     public string Title
     {
         get { return (strTitle); }
-        set { strTitle = value; }
     }
     public List<RingArea> Rings
     {
