@@ -26,5 +26,10 @@ public static class Auxi_Common
         }
         return (true);
     }
+
+    public static string[] strDays = new string[] { "Monday", "Tuesday", "Wednesday", "Thursday", "Friday", "Saturday", "Sunday" };
+
+    public static string[] strMonths = new string[] { "January", "February", "March", "April", "May", "June",
+                                                      "July", "August", "September", "October", "November", "December" };
 }
 }
