@@ -35,5 +35,37 @@ public static class Auxi_Geometry
         }
         return (bInside);
     }
+
+    // the size of the text in the form's font, rounded up
+    public static Size RoundMeasureString(System.Windows.Forms.Form form, string text)
+    {
+        SizeF size = MeasureStrings(form, new string[] { text })[0];
+        return (new Size(Convert.ToInt32(Math.Ceiling(size.Width)), Convert.ToInt32(Math.Ceiling(size.Height))));
+    }
+
+    // the union of the controls' bounds; the caller adds the spaces it needs around it
+    public static Rectangle FrameAroundControls(System.Windows.Forms.Control[] ctrls, Spaces spaces)
+    {
+        Rectangle rc = ctrls[0].Bounds;
+        for (int i = 1; i < ctrls.Length; i++)
+        {
+            rc = Rectangle.Union(rc, ctrls[i].Bounds);
+        }
+        return (rc);
+    }
+
+    // the sizes of the texts in the form's font
+    public static SizeF[] MeasureStrings(System.Windows.Forms.Form form, string[] texts)
+    {
+        SizeF[] sizes = new SizeF[texts.Length];
+        using (Graphics grfx = form.CreateGraphics())
+        {
+            for (int i = 0; i < texts.Length; i++)
+            {
+                sizes[i] = grfx.MeasureString(texts[i], form.Font);
+            }
+        }
+        return (sizes);
+    }
 }
 }

@@ -18,6 +18,7 @@ public class Form_Main : Form
         FormBorderStyle = FormBorderStyle.FixedSingle;
         MaximizeBox = false;
         StartPosition = FormStartPosition.CenterScreen;
+        AddButton("Personal info (DependentFrame)", delegate { new Form_PersonalInfo_DependentFrame().Show(); });
     }
 
     private void AddButton(string text, EventHandler onClick)

@@ -1,0 +1,179 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace MoveGraphLibrary
+{
+// A control with a comment beside it. The comment is moved by the left button and turned by the right one,
+// apart from its control; it keeps its place relative to the control when the control is moved or resized.
+// Its centre stands at (Left + fCoefX * Width + fShiftX, Top + fCoefY * Height + fShiftY) of the control.
+public class CommentedControl : GraphicalObject
+{
+    private Form form;
+    private Control control;
+    private string strText;
+    private double fCoefX, fShiftX, fCoefY, fShiftY;
+    private double fAngle = 0;
+    private bool bShowAngle = false;
+
+    // x, y: in [0, 1] a coefficient along the control's width or height; below 0 the pixels to the left of
+    // (above) the control's left (top) side; above 1 the pixels to the right of (below) its right (bottom) side
+    public CommentedControl(Form frm, Control ctrl, double x, double y, string text)
+    {
+        form = frm;
+        control = ctrl;
+        strText = text;
+        SplitPosition(x, out fCoefX, out fShiftX);
+        SplitPosition(y, out fCoefY, out fShiftY);
+    }
+    private CommentedControl(Form frm, Control ctrl, CommentedControl_Data data)
+    {
+        form = frm;
+        control = ctrl;
+        strText = data.Text;
+        fCoefX = data.CoefX;
+        fShiftX = data.ShiftX;
+        fCoefY = data.CoefY;
+        fShiftY = data.ShiftY;
+        fAngle = data.Angle;
+    }
+
+    public static CommentedControl FromData(Form frm, Control ctrl, CommentedControl_Data data)
+    {
+        ctrl.Bounds = data.ControlBounds;
+        return (new CommentedControl(frm, ctrl, data));
+    }
+
+    private static void SplitPosition(double val, out double coef, out double shift)
+    {
+        if (val < 0)
+        {
+            coef = 0;
+            shift = val;
+        }
+        else if (val > 1)
+        {
+            coef = 1;
+            shift = val;
+        }
+        else
+        {
+            coef = val;
+            shift = 0;
+        }
+    }
+
+    internal Control Control
+    {
+        get { return (control); }
+    }
+    internal string Text
+    {
+        get { return (strText); }
+    }
+    internal double Angle
+    {
+        get { return (fAngle); }
+    }
+    internal double CoefX
+    {
+        get { return (fCoefX); }
+    }
+    internal double ShiftX
+    {
+        get { return (fShiftX); }
+    }
+    internal double CoefY
+    {
+        get { return (fCoefY); }
+    }
+    internal double ShiftY
+    {
+        get { return (fShiftY); }
+    }
+
+    internal Point CommentCenter
+    {
+        get
+        {
+            Rectangle rc = control.Bounds;
+            return (new Point(Convert.ToInt32(rc.Left + fCoefX * rc.Width + fShiftX),
+                              Convert.ToInt32(rc.Top + fCoefY * rc.Height + fShiftY)));
+        }
+    }
+
+    private Point[] CommentCorners()
+    {
+        SizeF size;
+        Auxi_Drawing.MeasureString(form, strText, form.Font, out size);
+        Point[] pts = Auxi_Drawing.TextGeometry(size, Convert.ToInt32(fAngle), CommentCenter, TextBasicPoint.M);
+        return (new Point[] { pts[0], pts[2], pts[8], pts[6] });
+    }
+
+    // the control and its comment
+    public Rectangle Bounds
+    {
+        get
+        {
+            Rectangle rc = control.Bounds;
+            foreach (Point pt in CommentCorners())
+            {
+                rc = Rectangle.Union(rc, new Rectangle(pt, new Size(1, 1)));
+            }
+            return (rc);
+        }
+    }
+
+    public override void DefineContour()
+    {
+        contour = new Contour(new ContourApex[] { new ContourApex(0, CommentCorners(), MovementFreedom.None, Cursors.SizeAll) }, false);
+    }
+
+    public override void Move(int cx, int cy)
+    {
+        fShiftX += cx;
+        fShiftY += cy;
+    }
+
+    // the right button turns the comment by the angle that the mouse turned around its centre since the last move
+    public override bool MoveContourPoint(int i, int cx, int cy, Point ptM, MouseButtons mb)
+    {
+        if (mb != MouseButtons.Right)
+        {
+            return (false);
+        }
+        Point ptC = CommentCenter;
+        Point ptWas = new Point(ptM.X - cx, ptM.Y - cy);
+        if (ptM == ptC || ptWas == ptC)
+        {
+            return (false);
+        }
+        double a1 = Math.Atan2(ptC.Y - ptM.Y, ptM.X - ptC.X);
+        double a0 = Math.Atan2(ptC.Y - ptWas.Y, ptWas.X - ptC.X);
+        fAngle = (fAngle + (a1 - a0) * 180 / Math.PI) % 360;
+        if (fAngle < 0) fAngle += 360;
+        return (true);
+    }
+
+    public override void AngleLabel(bool bShow)
+    {
+        bShowAngle = bShow;
+    }
+
+    public void IntoMover(Mover mover, int pos)
+    {
+        mover.Insert(pos, this);
+        mover.Insert(pos + 1, control);
+    }
+
+    public void Draw(Graphics grfx)
+    {
+        Rectangle rc = Auxi_Drawing.RotatedText(grfx, strText, form.Font, Convert.ToInt32(fAngle), form.ForeColor,
+                                                CommentCenter, TextBasicPoint.M);
+        if (bShowAngle)
+        {
+            grfx.DrawString(Convert.ToInt32(fAngle) + "°", form.Font, Brushes.Blue, rc.Right, rc.Bottom);
+        }
+    }
+}
+}
