@@ -158,6 +158,10 @@ public class CommentedControl : GraphicalObject
     public override void AngleLabel(bool bShow)
     {
         bShowAngle = bShow;
+        if (!bShow)
+        {
+            form.Invalidate();
+        }
     }
 
     public void IntoMover(Mover mover, int pos)

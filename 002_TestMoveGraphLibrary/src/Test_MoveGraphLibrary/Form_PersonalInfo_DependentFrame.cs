@@ -158,7 +158,6 @@ namespace Test_MoveGraphLibrary
 
             // Reading data from the registry
             RestoreFromRegistry();
-            if (views.Count > 0) SetView(0);
 
             RenewMover();
         }
