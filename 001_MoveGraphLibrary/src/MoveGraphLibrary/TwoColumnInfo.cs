@@ -13,12 +13,14 @@ public class TwoColumnInfo : GraphicalObject
     private Color clrBack = Color.White;
     private Color clrText = Color.Black;
     private int nMargin = 6;
+    private StringFormat fmt = new StringFormat(StringFormat.GenericDefault);
 
     public TwoColumnInfo(Form frm, Point location, string[] pairs)
     {
         form = frm;
         ptLT = location;
         strPairs = pairs;
+        fmt.FormatFlags |= StringFormatFlags.MeasureTrailingSpaces;     // the left texts end with their gap
     }
 
     public Color BackColor
@@ -37,8 +39,8 @@ public class TwoColumnInfo : GraphicalObject
         float wL = 0, wR = 0, h = 0;
         for (int i = 0; i + 1 < strPairs.Length; i += 2)
         {
-            SizeF szL = grfx.MeasureString(strPairs[i], form.Font);
-            SizeF szR = grfx.MeasureString(strPairs[i + 1], form.Font);
+            SizeF szL = grfx.MeasureString(strPairs[i], form.Font, PointF.Empty, fmt);
+            SizeF szR = grfx.MeasureString(strPairs[i + 1], form.Font, PointF.Empty, fmt);
             wL = Math.Max(wL, szL.Width);
             wR = Math.Max(wR, szR.Width);
             h += Math.Max(szL.Height, szR.Height);
@@ -93,7 +95,7 @@ public class TwoColumnInfo : GraphicalObject
             {
                 grfx.DrawString(strPairs[i], form.Font, brush, ptLT.X + nMargin, y);
                 grfx.DrawString(strPairs[i + 1], form.Font, brush, ptLT.X + nMargin + wL, y);
-                y += Math.Max(grfx.MeasureString(strPairs[i], form.Font).Height, grfx.MeasureString(strPairs[i + 1], form.Font).Height);
+                y += Math.Max(grfx.MeasureString(strPairs[i], form.Font, PointF.Empty, fmt).Height, grfx.MeasureString(strPairs[i + 1], form.Font, PointF.Empty, fmt).Height);
             }
         }
     }
