@@ -73,5 +73,56 @@ public static class Auxi_Drawing
             grfx.FillEllipse(brush, ptCenter.X - radius, ptCenter.Y - radius, 2 * radius, 2 * radius);
         }
     }
+
+    // the function over the whole width of the plot's main area, through the values of its scales;
+    // only the part inside the area is seen
+    public static void DrawStandardFunction(MSPlot plot, DemoFuncType func, Graphics grfx, Pen pen, SegmentLocation loc)
+    {
+        Rectangle rc = plot.MainArea.Area;
+        ValuesOnBorders vals = plot.ControllersValuesOnBorders;
+        Point[] pts = new Point[rc.Width + 1];
+        for (int i = 0; i <= rc.Width; i++)
+        {
+            double x = vals.Left + i * (vals.Right - vals.Left) / rc.Width;
+            double y = Math.Sin(x);
+            double py = rc.Top + (y - vals.Top) / (vals.Bottom - vals.Top) * rc.Height;
+            pts[i] = new Point(rc.Left + i, Convert.ToInt32(Math.Min(Math.Max(py, -1.0e6), 1.0e6)));
+        }
+        Region clip = grfx.Clip;
+        grfx.SetClip(rc);
+        grfx.DrawLines(pen, pts);
+        grfx.Clip = clip;
+    }
+
+    // the 5 line styles from Solid to DashDotDot in rows (Hor) or columns (Ver); the selected one on white
+    public static void DrawStylesWithoutEmpty(Control ctrl, Graphics grfx, int iSelected, LineDir dir)
+    {
+        int w = ctrl.ClientSize.Width;
+        int h = ctrl.ClientSize.Height;
+        int nStyles = 5;
+        ControlPaint.DrawBorder3D(grfx, 0, 0, w, h, Border3DStyle.Sunken);
+        using (Pen pen = new Pen(Color.Black, 2))
+        {
+            for (int i = 0; i < nStyles; i++)
+            {
+                Rectangle rc = (dir == LineDir.Hor) ? new Rectangle(2, i * h / nStyles, w - 4, h / nStyles)
+                                                    : new Rectangle(i * w / nStyles, 2, w / nStyles, h - 4);
+                if (i == iSelected)
+                {
+                    grfx.FillRectangle(Brushes.White, Rectangle.Inflate(rc, -1, -1));
+                }
+                pen.DashStyle = (System.Drawing.Drawing2D.DashStyle) i;
+                Point ptC = Auxi_Geometry.Middle(rc);
+                if (dir == LineDir.Hor)
+                {
+                    grfx.DrawLine(pen, rc.Left + 6, ptC.Y, rc.Right - 6, ptC.Y);
+                }
+                else
+                {
+                    grfx.DrawLine(pen, ptC.X, rc.Top + 6, ptC.X, rc.Bottom - 6);
+                }
+            }
+        }
+    }
 }
 }

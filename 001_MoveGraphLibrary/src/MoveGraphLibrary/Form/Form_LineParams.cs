@@ -11,8 +11,8 @@ namespace MoveGraphLibrary
     public class Form_LineParams : System.Windows.Forms.Form
     {
         System.ComponentModel.IContainer          components;
-        FullGrArea                                area;
-        FullGrArea                                areaSrc;
+        MSPlot                                    area;
+        MSPlot                                    areaSrc;
         int                                       iSelLine;
         Pen                                       pen;
         Pen                                       clonepen;
@@ -30,7 +30,7 @@ namespace MoveGraphLibrary
         /// </summary>
         /// <param name="Src">Система координат с линиями, которые нужно менять</param>
         /// <param name="iLine">Номер линии, которую следует менять</param>
-        public Form_LineParams(FullGrArea Src, int iLine)
+        public Form_LineParams(MSPlot Src, int iLine)
         {
             InitializeComponent();
 
@@ -41,7 +41,7 @@ namespace MoveGraphLibrary
         void OnLoad(object sender, System.EventArgs e)
         {
             Rectangle rZone = new Rectangle(1, 1, panelSample.Width - 2, panelSample.Height - 2);
-            area = new FullGrArea(rZone, Side.S, -4, 4, 1.57, Side.W, 1.05, -1.05, 0.5);
+            area = new MSPlot(rZone, Side.S, -4, 4, 1.57, Side.W, 1.05, -1.05, 0.5);
             area.ShowHorScale = false;
             area.ShowVerScale = false;
             area.ShowTitle = false;

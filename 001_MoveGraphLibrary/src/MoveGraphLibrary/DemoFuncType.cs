@@ -1,0 +1,5 @@
+namespace MoveGraphLibrary
+{
+// the functions that Auxi_Drawing.DrawStandardFunction can draw as a sample
+public enum DemoFuncType { Sine };
+}
