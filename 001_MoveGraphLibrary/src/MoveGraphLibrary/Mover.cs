@@ -165,7 +165,7 @@ public class Mover
         if (bCaught)
         {
             iWasCaught = iCaught;
-            if (bShowAngle)
+            if (bShowAngle || btnCaught == MouseButtons.Right)
             {
                 elems[iCaught].Moved.AngleLabel(false);
             }

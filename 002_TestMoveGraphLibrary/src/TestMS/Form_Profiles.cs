@@ -93,6 +93,8 @@ public partial class Form_Profiles : Form
                                   ptProf, NodeShape.Num, 3 );
         profile[2].LinesPen = Pens.DarkGreen;
         profile[2].DotsColor = Color.DarkGreen;
+        profile[1].Area = area.MainArea.Area;
+        profile[2].Area = area.MainArea.Area;
 
         RenewMover();
     }
