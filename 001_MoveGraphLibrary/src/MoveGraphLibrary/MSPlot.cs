@@ -9,7 +9,7 @@ namespace MoveGraphLibrary
 // The area is moved from inside and resized by its border; its scales and comments go with it.
 public class MSPlot : GraphicalObject
 {
-    private static int nSpaceToScale = 12;
+    private static int nSpaceToScale = 16;
     private PureGrArea mainArea;
     private List<NumScale> scalesHor = new List<NumScale>();
     private List<NumScale> scalesVer = new List<NumScale>();
@@ -136,7 +136,7 @@ public class MSPlot : GraphicalObject
 
     public override void DefineContour()
     {
-        contour = new Contour(mainArea.Area, ContourResize.Any, 4);
+        contour = new Contour(mainArea.Area, ContourResize.Any, 3);
     }
 
     public override void Move(int cx, int cy)

@@ -168,6 +168,10 @@ public class Mover
             if (bShowAngle || btnCaught == MouseButtons.Right)
             {
                 elems[iCaught].Moved.AngleLabel(false);
+                if (form != null)
+                {
+                    form.Invalidate();
+                }
             }
             if (form != null)
             {
