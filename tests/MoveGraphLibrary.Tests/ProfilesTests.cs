@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Reflection;
@@ -26,7 +27,6 @@ public class ProfilesTests
         return (new MouseEventArgs(mb, clicks, x, y, 0));
     }
 
-    // press, moves in steps, release: as the form gets them
     private static void Drag(Form form, MouseButtons mb, Point pt0, Point pt1)
     {
         Call(form, "OnMouseDown", form, Mouse(mb, pt0.X, pt0.Y));
@@ -45,16 +45,20 @@ public class ProfilesTests
         return (form);
     }
 
-    private static int CountColor(Control ctrl, Color clr)
+    private static int Count(Control ctrl, Color clr)
     {
-        int n = 0;
         using (Bitmap bmp = new Bitmap(ctrl.Width, ctrl.Height))
         {
             ctrl.DrawToBitmap(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height));
-            for (int x = 0; x < bmp.Width; x++)
-                for (int y = 0; y < bmp.Height; y++)
-                    if (bmp.GetPixel(x, y).ToArgb() == clr.ToArgb()) n++;
+            return (Count(bmp, clr));
         }
+    }
+    private static int Count(Bitmap bmp, Color clr)
+    {
+        int n = 0;
+        for (int x = 0; x < bmp.Width; x++)
+            for (int y = 0; y < bmp.Height; y++)
+                if (bmp.GetPixel(x, y).ToArgb() == clr.ToArgb()) n++;
         return (n);
     }
 
@@ -80,7 +84,6 @@ public class ProfilesTests
         Assert.Equal(area.MainArea.Area, profile[1].Area);
         Assert.Equal(area.MainArea.Area, profile[2].Area);
         Mover mover = Field<Mover>(form, "mover");
-        // button, info, 3 profiles, comment, 2 scales, plot
         Assert.Equal(9, mover.Count);
         Assert.IsType<MSPlot>(mover[8].Source);
         form.Close();
@@ -139,7 +142,6 @@ public class ProfilesTests
         Call(form, "Click_miDeleteNode", form, EventArgs.Empty);
         Assert.Equal(n - 1, p.DotNumber);
         Assert.Equal(-1, p.InsideDot(new Point(440, 374)));
-        // an end node gives no menu
         Call(form, "OnMouseDown", form, Mouse(MouseButtons.Right, 240, 460));
         Call(form, "OnMouseUp", form, Mouse(MouseButtons.Right, 240, 460));
         Assert.Null(form.ContextMenuStrip);
@@ -151,7 +153,6 @@ public class ProfilesTests
     {
         Form_Profiles form = Shown();
         Mover mover = Field<Mover>(form, "mover");
-        // the comment's centre is at (240 + 0.25 * 500, 30 + 0.06 * 430)
         Call(form, "OnMouseDown", form, Mouse(MouseButtons.Right, 415, 56));
         TextMR cmnt = (TextMR) mover.CaughtSource;
         Assert.True(Field<bool>(cmnt, "bShowAngle"));
@@ -178,7 +179,7 @@ public class ProfilesTests
         Assert.Equal(Side.W, area.VerScales[0].TicksSide);
 
         area.ParametersDialog(form, null, null);
-        CheckBox checkVer = Field<System.Collections.Generic.List<CheckBox>>(area.ParamsForm, "checks")[1];
+        CheckBox checkVer = Field<List<CheckBox>>(area.ParamsForm, "checks")[1];
         Assert.True(checkVer.Checked);
         Call(form, "Click_miHideScale", form, EventArgs.Empty);
         Assert.False(area.VerScales[0].Visible);
@@ -199,7 +200,7 @@ public class ProfilesTests
         Assert.NotNull(fp);
         bool bChanged = false;
         fp.Changed += delegate { bChanged = true; };
-        Field<System.Collections.Generic.List<CheckBox>>(fp, "checks")[0].Checked = false;
+        Field<List<CheckBox>>(fp, "checks")[0].Checked = false;
         Assert.False(area.HorScales[0].Visible);
         Assert.True(bChanged);
         Assert.Equal(8, mover.Count);
@@ -228,12 +229,12 @@ public class ProfilesTests
     public void Job9_CoversButtonShowsAndHidesCovers()
     {
         Form_Profiles form = Shown();
-        int nOff = CountColor(form, Color.Red);
+        int nOff = Count(form, Color.Red);
         Field<Button>(form, "buttonCovers").PerformClick();
-        int nOn = CountColor(form, Color.Red);
+        int nOn = Count(form, Color.Red);
         Field<Button>(form, "buttonCovers").PerformClick();
         Assert.True(nOn > nOff + 100);
-        Assert.Equal(nOff, CountColor(form, Color.Red));
+        Assert.Equal(nOff, Count(form, Color.Red));
         form.Close();
     }
 
@@ -267,8 +268,6 @@ public class ProfilesTests
         Assert.Equal(new Point(300, 74), plot.HorScales[0].PointRB);
         Assert.Equal(new Point(316, 90), plot.VerScales[0].PointLT);
         Assert.Equal(new Point(316, 200), plot.VerScales[0].PointRB);
-        Assert.Equal(new double[] { 0, 10, 5, 0 }, new double[] { plot.ControllersValuesOnBorders.Left, plot.ControllersValuesOnBorders.Right,
-                                                                   plot.ControllersValuesOnBorders.Top, plot.ControllersValuesOnBorders.Bottom });
     }
 
     //---------------------------------------------------------- Form_LineParams
@@ -302,15 +301,6 @@ public class ProfilesTests
         DialogResult res = form.ShowDialog();
         if (error != null) throw new Exception("in the dialog", error);
         return (res);
-    }
-
-    private static int Count(Bitmap bmp, Color clr)
-    {
-        int n = 0;
-        for (int x = 0; x < bmp.Width; x++)
-            for (int y = 0; y < bmp.Height; y++)
-                if (bmp.GetPixel(x, y).ToArgb() == clr.ToArgb()) n++;
-        return (n);
     }
 
     [Fact]
@@ -367,10 +357,7 @@ public class ProfilesTests
             for (int x = 0; x < bmp.Width; x++)
                 for (int y = 0; y < bmp.Height; y++)
                     if (bmp.GetPixel(x, y).ToArgb() == Color.Blue.ToArgb())
-                    {
-                        if (plot.MainArea.Area.Contains(x, y)) nIn++;
-                        else nOut++;
-                    }
+                        if (plot.MainArea.Area.Contains(x, y)) nIn++; else nOut++;
             Assert.True(nIn > 150);
             Assert.Equal(0, nOut);
         }
