@@ -165,9 +165,13 @@ public class Mover
         if (bCaught)
         {
             iWasCaught = iCaught;
-            if (bShowAngle)
+            if (bShowAngle || btnCaught == MouseButtons.Right)
             {
                 elems[iCaught].Moved.AngleLabel(false);
+                if (form != null)
+                {
+                    form.Invalidate();
+                }
             }
             if (form != null)
             {

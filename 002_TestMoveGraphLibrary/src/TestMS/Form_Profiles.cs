@@ -93,6 +93,8 @@ public partial class Form_Profiles : Form
                                   ptProf, NodeShape.Num, 3 );
         profile[2].LinesPen = Pens.DarkGreen;
         profile[2].DotsColor = Color.DarkGreen;
+        profile[1].Area = area.MainArea.Area;
+        profile[2].Area = area.MainArea.Area;
 
         RenewMover();
     }
@@ -163,7 +165,7 @@ public partial class Form_Profiles : Form
                         break;
                     }
                 }
-            } else if (mover.CaughtSource is Scale) {
+            } else if (mover.CaughtSource is NumScale) {
                 dirTouched = area.InsideAnyVerScale(ptMouse_Up)  
                            ? LineDir.Ver 
                            : LineDir.Hor;
@@ -213,8 +215,8 @@ public partial class Form_Profiles : Form
                     new Delegate_NoParams(this.RenewMover), 
                     new EventHandler(this.ParametersChanged));
             } else 
-                if (mover[iCaught].Source is Scale)
-                    (mover[iCaught].Source as Scale).ParametersDialog( this, 
+                if (mover[iCaught].Source is NumScale)
+                    (mover[iCaught].Source as NumScale).ParametersDialog( this, 
                         new Delegate_NoParams(this.RenewMover), 
                         new EventHandler(this.ParametersChanged));
         }

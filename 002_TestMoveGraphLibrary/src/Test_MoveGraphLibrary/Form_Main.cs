@@ -18,6 +18,7 @@ public class Form_Main : Form
         FormBorderStyle = FormBorderStyle.FixedSingle;
         MaximizeBox = false;
         StartPosition = FormStartPosition.CenterScreen;
+        AddButton("Profiles", delegate { new Form_Profiles().Show(); });
         AddButton("Personal info (DependentFrame)", delegate { new Form_PersonalInfo_DependentFrame().Show(); });
         AddButton("Sets of rings", delegate { new Form_RingSets().Show(); });
     }
