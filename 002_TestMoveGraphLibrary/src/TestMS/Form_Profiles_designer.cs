@@ -100,7 +100,7 @@ namespace Test_MoveGraphLibrary
             // Form_Profiles
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;   // the plot is laid out in pixels
             this.ClientSize = new System.Drawing.Size(811, 578);
             this.Controls.Add(this.buttonCovers);
             this.DoubleBuffered = true;
