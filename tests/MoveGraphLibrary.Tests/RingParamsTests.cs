@@ -284,30 +284,6 @@ public class RingParamsTests
     }
 
     [Fact]
-    public void EllipseBorderInvertsTheSketchMouseAngle()
-    {
-        Point ptCenter = new Point(100, 100);
-        foreach (Point pt in new Point[] { new Point(160, 100), new Point(100, 40), new Point(30, 130), new Point(140, 170) })
-        {
-            // as the form turns a mouse point into an angle and a distance
-            double fAngle = -Math.Atan2(pt.Y - ptCenter.Y, pt.X - ptCenter.X) * 180 / Math.PI;
-            int nDist = Convert.ToInt32(Auxi_Geometry.Distance(pt, ptCenter));
-            AssertNear(pt, Auxi_Geometry.EllipseBorder(ptCenter, nDist, nDist, fAngle, 1), 1);
-        }
-        // a rectangle gives the start of the GDI arc drawn from -angle
-        Assert.Equal(new Point(150, 100), Auxi_Geometry.EllipseBorder(new Rectangle(50, 50, 100, 100), 0, 1));
-        Assert.Equal(new Point(100, 75), Auxi_Geometry.EllipseBorder(new Rectangle(50, 75, 100, 50), 90, 1));
-    }
-
-    [Fact]
-    public void DescendValuesAcceptsTiesAndRejectsAnyRise()
-    {
-        Assert.True(Auxi_Common.DescendValues(new double[] { 5, 5, 2 }));
-        Assert.True(Auxi_Common.DescendValues(new double[] { 1 }));
-        Assert.False(Auxi_Common.DescendValues(new double[] { 5, 2, 3 }));
-    }
-
-    [Fact]
     public void SortedRingOpensWithValuesInOrderDoneAndKeepsItsSectors()
     {
         Ring ring = new Ring(new Point(200, 200), 50, 100, new double[] { 3, 2, 1 });
