@@ -17,6 +17,15 @@ public static class Auxi_Common
         else if (angle < -180) angle += 360;
     }
 
+    // into (-180, 180]
+    public static double NormalizedAngle(double angle)
+    {
+        angle %= 360;
+        if (angle > 180) angle -= 360;
+        else if (angle <= -180) angle += 360;
+        return (angle);
+    }
+
     // true when no value is bigger than the one before it
     public static bool DescendValues(double[] vals)
     {

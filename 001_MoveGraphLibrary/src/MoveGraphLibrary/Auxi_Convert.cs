@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 
 namespace MoveGraphLibrary
 {
@@ -48,6 +49,23 @@ public static class Auxi_Convert
             System.Windows.Forms.MessageBox.Show("Wrong integer: \"" + str + "\"", "Wrong value", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
         }
         return (false);
+    }
+
+    // a double in the registry, the same on every culture
+    public static string DblToStr(double d)
+    {
+        return (d.ToString("R", CultureInfo.InvariantCulture));
+    }
+
+    public static double StrToDbl(string str)
+    {
+        return (double.Parse(str, CultureInfo.InvariantCulture));
+    }
+
+    // a font from its name, size and style stored from strs[iStart] on
+    public static Font FontFromStrs(string[] strs, int iStart)
+    {
+        return (new Font(strs[iStart], (float) StrToDbl(strs[iStart + 1]), (FontStyle) Convert.ToInt32(strs[iStart + 2])));
     }
 }
 }

@@ -124,5 +124,24 @@ public static class Auxi_Drawing
             }
         }
     }
+
+    // the four corners of the text turned by angle degrees around its centre
+    public static Point[] TextFrame(Control ctrl, string str, Font font, double angle, Point ptCenter)
+    {
+        SizeF size;
+        MeasureString(ctrl, str, font, out size);
+        Point[] pts = TextGeometry(size, Convert.ToInt32(angle), ptCenter, TextBasicPoint.M);
+        return (new Point[] { pts[0], pts[2], pts[8], pts[6] });
+    }
+
+    // the text turned around its centre and, while it is rotated, its angle beside it
+    public static void TextWithAngle(Graphics grfx, string str, Font font, double angle, Color clr, Point ptCenter, bool bShowAngle)
+    {
+        Rectangle rc = RotatedText(grfx, str, font, Convert.ToInt32(angle), clr, ptCenter, TextBasicPoint.M);
+        if (bShowAngle)
+        {
+            grfx.DrawString(Convert.ToInt32(angle) + "\u00B0", SystemFonts.DefaultFont, Brushes.Red, rc.Right + 2, rc.Bottom + 2);
+        }
+    }
 }
 }

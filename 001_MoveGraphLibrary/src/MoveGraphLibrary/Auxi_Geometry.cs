@@ -82,5 +82,13 @@ public static class Auxi_Geometry
         }
         return (sizes);
     }
+
+    // degrees (counterclockwise) by which the mouse turned around ptCenter when it moved by (cx, cy) to ptM
+    public static double TurnAngle(Point ptCenter, Point ptM, int cx, int cy)
+    {
+        double a0 = Math.Atan2(ptCenter.Y - (ptM.Y - cy), (ptM.X - cx) - ptCenter.X);
+        double a1 = Math.Atan2(ptCenter.Y - ptM.Y, ptM.X - ptCenter.X);
+        return ((a1 - a0) * 180 / Math.PI);
+    }
 }
 }

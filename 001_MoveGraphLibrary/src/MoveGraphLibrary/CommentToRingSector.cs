@@ -44,7 +44,7 @@ public class CommentToRingSector : GraphicalObject
     {
         get
         {
-            double angle = CommentToRing.NormalizedAngle(ring.SectorMiddleAngle(iSector) * 180 / Math.PI);
+            double angle = Auxi_Common.NormalizedAngle(ring.SectorMiddleAngle(iSector) * 180 / Math.PI);
             if (angle > 90) angle -= 180;
             else if (angle <= -90) angle += 180;
             return (angle);
@@ -108,7 +108,7 @@ public class CommentToRingSector : GraphicalObject
 
     public override void DefineContour()
     {
-        contour = new Contour(new ContourApex[] { new ContourApex(0, CommentToRing.Frame(form, ShownText, font, fAngle, Center),
+        contour = new Contour(new ContourApex[] { new ContourApex(0, Auxi_Drawing.TextFrame(form, ShownText, font, fAngle, Center),
                                                                   MovementFreedom.None, Cursors.SizeAll) }, false);
     }
 
@@ -127,7 +127,7 @@ public class CommentToRingSector : GraphicalObject
         {
             return (false);
         }
-        fAngle = CommentToRing.TurnedAngle(fAngle, Center, ptM, cx, cy);
+        fAngle = Auxi_Common.NormalizedAngle(fAngle + Auxi_Geometry.TurnAngle(Center, ptM, cx, cy));
         return (true);
     }
 
@@ -142,24 +142,24 @@ public class CommentToRingSector : GraphicalObject
     {
         if (bVisible)
         {
-            CommentToRing.DrawText(grfx, ShownText, font, fAngle, clr, Center, bShowAngle);
+            Auxi_Drawing.TextWithAngle(grfx, ShownText, font, fAngle, clr, Center, bShowAngle);
         }
     }
 
     internal string[] ToStrings()
     {
-        return (new string[] { "'" + strText, CommentToRing.DblToStr(fAngle), CommentToRing.DblToStr(fCoef), clr.ToArgb().ToString(),
-                               font.Name, CommentToRing.DblToStr(font.SizeInPoints), ((int) font.Style).ToString(),
+        return (new string[] { "'" + strText, Auxi_Convert.DblToStr(fAngle), Auxi_Convert.DblToStr(fCoef), clr.ToArgb().ToString(),
+                               font.Name, Auxi_Convert.DblToStr(font.SizeInPoints), ((int) font.Style).ToString(),
                                ((int) view).ToString(), bVisible.ToString() });
     }
 
     internal void FromStrings(string[] strs, int iStart)
     {
         strText = strs[iStart].Substring(1);
-        fAngle = CommentToRing.StrToDbl(strs[iStart + 1]);
-        fCoef = CommentToRing.StrToDbl(strs[iStart + 2]);
+        fAngle = Auxi_Convert.StrToDbl(strs[iStart + 1]);
+        fCoef = Auxi_Convert.StrToDbl(strs[iStart + 2]);
         clr = Color.FromArgb(Convert.ToInt32(strs[iStart + 3]));
-        font = CommentToRing.FontFromStrs(strs, iStart + 4);
+        font = Auxi_Convert.FontFromStrs(strs, iStart + 4);
         view = (RoundPlotTextView) Convert.ToInt32(strs[iStart + 7]);
         bVisible = Convert.ToBoolean(strs[iStart + 8]);
     }

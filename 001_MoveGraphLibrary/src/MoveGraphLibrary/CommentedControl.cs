@@ -104,10 +104,7 @@ public class CommentedControl : GraphicalObject
 
     private Point[] CommentCorners()
     {
-        SizeF size;
-        Auxi_Drawing.MeasureString(form, strText, form.Font, out size);
-        Point[] pts = Auxi_Drawing.TextGeometry(size, Convert.ToInt32(fAngle), CommentCenter, TextBasicPoint.M);
-        return (new Point[] { pts[0], pts[2], pts[8], pts[6] });
+        return (Auxi_Drawing.TextFrame(form, strText, form.Font, fAngle, CommentCenter));
     }
 
     // the control and its comment
@@ -148,9 +145,7 @@ public class CommentedControl : GraphicalObject
         {
             return (false);
         }
-        double a1 = Math.Atan2(ptC.Y - ptM.Y, ptM.X - ptC.X);
-        double a0 = Math.Atan2(ptC.Y - ptWas.Y, ptWas.X - ptC.X);
-        fAngle = (fAngle + (a1 - a0) * 180 / Math.PI) % 360;
+        fAngle = (fAngle + Auxi_Geometry.TurnAngle(ptC, ptM, cx, cy)) % 360;
         if (fAngle < 0) fAngle += 360;
         return (true);
     }
@@ -172,12 +167,7 @@ public class CommentedControl : GraphicalObject
 
     public void Draw(Graphics grfx)
     {
-        Rectangle rc = Auxi_Drawing.RotatedText(grfx, strText, form.Font, Convert.ToInt32(fAngle), form.ForeColor,
-                                                CommentCenter, TextBasicPoint.M);
-        if (bShowAngle)
-        {
-            grfx.DrawString(Convert.ToInt32(fAngle) + "°", form.Font, Brushes.Blue, rc.Right, rc.Bottom);
-        }
+        Auxi_Drawing.TextWithAngle(grfx, strText, form.Font, fAngle, form.ForeColor, CommentCenter, bShowAngle);
     }
 }
 }

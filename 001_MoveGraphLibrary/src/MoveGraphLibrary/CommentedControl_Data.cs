@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Globalization;
 using Microsoft.Win32;
 
 namespace MoveGraphLibrary
@@ -57,10 +56,9 @@ public class CommentedControl_Data
 
     internal void IntoRegistry(RegistryKey key, string name)
     {
-        CultureInfo ci = CultureInfo.InvariantCulture;
         string[] str = { strText, rcControl.X.ToString(), rcControl.Y.ToString(), rcControl.Width.ToString(), rcControl.Height.ToString(),
-                         fCoefX.ToString("R", ci), fShiftX.ToString("R", ci), fCoefY.ToString("R", ci), fShiftY.ToString("R", ci),
-                         fAngle.ToString("R", ci) };
+                         Auxi_Convert.DblToStr(fCoefX), Auxi_Convert.DblToStr(fShiftX), Auxi_Convert.DblToStr(fCoefY),
+                         Auxi_Convert.DblToStr(fShiftY), Auxi_Convert.DblToStr(fAngle) };
         key.SetValue(name, str, RegistryValueKind.MultiString);
     }
 
@@ -72,15 +70,14 @@ public class CommentedControl_Data
         {
             return (null);
         }
-        CultureInfo ci = CultureInfo.InvariantCulture;
         CommentedControl_Data data = new CommentedControl_Data();
         data.strText = str[0];
         data.rcControl = new Rectangle(Convert.ToInt32(str[1]), Convert.ToInt32(str[2]), Convert.ToInt32(str[3]), Convert.ToInt32(str[4]));
-        data.fCoefX = Convert.ToDouble(str[5], ci);
-        data.fShiftX = Convert.ToDouble(str[6], ci);
-        data.fCoefY = Convert.ToDouble(str[7], ci);
-        data.fShiftY = Convert.ToDouble(str[8], ci);
-        data.fAngle = Convert.ToDouble(str[9], ci);
+        data.fCoefX = Auxi_Convert.StrToDbl(str[5]);
+        data.fShiftX = Auxi_Convert.StrToDbl(str[6]);
+        data.fCoefY = Auxi_Convert.StrToDbl(str[7]);
+        data.fShiftY = Auxi_Convert.StrToDbl(str[8]);
+        data.fAngle = Auxi_Convert.StrToDbl(str[9]);
         return (data);
     }
 }

@@ -162,7 +162,7 @@ public class RingArea
         {
             foreach (CommentToRingSector cmnt in cmnts)
             {
-                double angle = CommentToRing.NormalizedAngle(cmnt.Angle + delta * 180 / Math.PI);
+                double angle = Auxi_Common.NormalizedAngle(cmnt.Angle + delta * 180 / Math.PI);
                 if (bEasyToRead)
                 {
                     if (angle > 90) angle -= 180;
@@ -204,11 +204,11 @@ public class RingArea
     internal string[] ToStrings()
     {
         List<string> strs = new List<string>();
-        strs.AddRange(new string[] { nInnerRadius.ToString(), nOuterRadius.ToString(), CommentToRing.DblToStr(fStartAngle),
+        strs.AddRange(new string[] { nInnerRadius.ToString(), nOuterRadius.ToString(), Auxi_Convert.DblToStr(fStartAngle),
                                      bClockwise.ToString(), bFixedAngles.ToString(), bEasyToRead.ToString(), fValues.Length.ToString() });
         for (int i = 0; i < fValues.Length; i++)
         {
-            strs.Add(CommentToRing.DblToStr(fValues[i]));
+            strs.Add(Auxi_Convert.DblToStr(fValues[i]));
             strs.Add(clrs[i % clrs.Count].ToArgb().ToString());
             strs.AddRange(cmnts[i].ToStrings());
         }
@@ -222,10 +222,10 @@ public class RingArea
         double[] vals = new double[nSectors];
         for (int i = 0; i < nSectors; i++)
         {
-            vals[i] = CommentToRing.StrToDbl(strs[7 + i * nStep]);
+            vals[i] = Auxi_Convert.StrToDbl(strs[7 + i * nStep]);
         }
         RingArea ring = new RingArea(form, center, Convert.ToInt32(strs[0]), Convert.ToInt32(strs[1]), vals);
-        ring.fStartAngle = CommentToRing.StrToDbl(strs[2]);
+        ring.fStartAngle = Auxi_Convert.StrToDbl(strs[2]);
         ring.bClockwise = Convert.ToBoolean(strs[3]);
         ring.bFixedAngles = Convert.ToBoolean(strs[4]);
         ring.bEasyToRead = Convert.ToBoolean(strs[5]);

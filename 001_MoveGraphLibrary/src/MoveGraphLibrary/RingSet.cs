@@ -246,9 +246,7 @@ public class RingSet : GraphicalObject
             {
                 return (false);
             }
-            double a0 = Math.Atan2(ptCenter.Y - (ptM.Y - cy), (ptM.X - cx) - ptCenter.X);
-            double a1 = Math.Atan2(ptCenter.Y - ptM.Y, ptM.X - ptCenter.X);
-            rings[i % n].Rotate(a1 - a0);
+            rings[i % n].Rotate(Auxi_Geometry.TurnAngle(ptCenter, ptM, cx, cy) * Math.PI / 180);
             return (true);
         }
         if (i >= n)
@@ -307,7 +305,7 @@ public class RingSet : GraphicalObject
                 {
                     if (cmnt.Visible)
                     {
-                        rc = Rectangle.Union(rc, Bounds(CommentToRing.Frame(form, cmnt.ShownText, cmnt.Font, cmnt.Angle, cmnt.Center)));
+                        rc = Rectangle.Union(rc, Bounds(Auxi_Drawing.TextFrame(form, cmnt.ShownText, cmnt.Font, cmnt.Angle, cmnt.Center)));
                     }
                 }
             }
@@ -315,7 +313,7 @@ public class RingSet : GraphicalObject
             {
                 if (cmnt.Visible)
                 {
-                    rc = Rectangle.Union(rc, Bounds(CommentToRing.Frame(form, cmnt.Text, cmnt.Font, cmnt.Angle, cmnt.Center)));
+                    rc = Rectangle.Union(rc, Bounds(Auxi_Drawing.TextFrame(form, cmnt.Text, cmnt.Font, cmnt.Angle, cmnt.Center)));
                 }
             }
         }

@@ -67,12 +67,7 @@ public class TextMR : GraphicalObject
         {
             return (false);
         }
-        double aNow = Math.Atan2(-(ptM.Y - ptCenter.Y), ptM.X - ptCenter.X);
-        double aWas = Math.Atan2(-(ptM.Y - cy - ptCenter.Y), ptM.X - cx - ptCenter.X);
-        double fNew = fAngle + (aNow - aWas) * 180 / Math.PI;
-        if (fNew > 180) fNew -= 360;
-        else if (fNew < -180) fNew += 360;
-        fAngle = fNew;
+        fAngle = Auxi_Common.NormalizedAngle(fAngle + Auxi_Geometry.TurnAngle(ptCenter, ptM, cx, cy));
         return (true);
     }
 
@@ -83,14 +78,7 @@ public class TextMR : GraphicalObject
 
     public void Draw(Graphics grfx)
     {
-        Rectangle rc = Auxi_Drawing.RotatedText(grfx, strText, font, Convert.ToInt32(fAngle), clrText, ptCenter, TextBasicPoint.M);
-        if (bShowAngle)
-        {
-            using (SolidBrush brush = new SolidBrush(clrText))
-            {
-                grfx.DrawString(Convert.ToInt32(fAngle).ToString() + "\u00B0", font, brush, rc.Right + 4, rc.Top - font.Height);
-            }
-        }
+        Auxi_Drawing.TextWithAngle(grfx, strText, font, fAngle, clrText, ptCenter, bShowAngle);
     }
 }
 }
