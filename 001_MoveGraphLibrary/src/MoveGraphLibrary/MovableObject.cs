@@ -27,7 +27,7 @@ public class MovableObject
         get { return (source); }
     }
 
-    public bool Resizable
+    internal bool Resizable
     {
         get { return (bResizable); }
     }

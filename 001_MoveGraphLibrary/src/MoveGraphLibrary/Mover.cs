@@ -17,7 +17,6 @@ public class Mover
     private int iWasCaught = -1;
     private ContourApex apexCaught;
     private MouseButtons btnCaught;
-    private bool bShowAngle;
     private Point ptLast;
     private Cursor cursorBefore;
 
@@ -97,16 +96,15 @@ public class Mover
         for (int i = 0; i < elems.Count; i++)
         {
             Contour cover = elems[i].Cover();
-            int iApex = (cover == null) ? -1 : cover.ApexAt(pt);
+            int iApex = cover.ApexAt(pt);
             if (iApex >= 0)
             {
                 bCaught = true;
                 iCaught = i;
                 apexCaught = cover.Apexes[iApex];
                 btnCaught = mb;
-                bShowAngle = bAngle && mb == MouseButtons.Right;
                 ptLast = pt;
-                if (bShowAngle)
+                if (bAngle && mb == MouseButtons.Right)
                 {
                     elems[i].Moved.AngleLabel(true);
                 }
@@ -165,7 +163,7 @@ public class Mover
         if (bCaught)
         {
             iWasCaught = iCaught;
-            if (bShowAngle || btnCaught == MouseButtons.Right)
+            if (btnCaught == MouseButtons.Right)
             {
                 elems[iCaught].Moved.AngleLabel(false);
                 if (form != null)
@@ -179,7 +177,6 @@ public class Mover
             }
         }
         bCaught = false;
-        bShowAngle = false;
         return (bWasCaught);
     }
 
@@ -188,11 +185,7 @@ public class Mover
         Pen pen = new Pen(Color.Red);
         foreach (MovableObject mo in elems)
         {
-            Contour cover = mo.Cover();
-            if (cover != null)
-            {
-                cover.Draw(grfx, pen);
-            }
+            mo.Cover().Draw(grfx, pen);
         }
         pen.Dispose();
     }
@@ -204,7 +197,6 @@ public class Mover
         set
         {
             if (!value) Release();
-            bCaught = value && iCaught >= 0;
         }
     }
     public bool CatchMover(Point pt)

@@ -31,40 +31,34 @@ public class TwoColumnInfo : GraphicalObject
     public Point Location
     {
         get { return (ptLT); }
-        set { ptLT = value; }
     }
 
-    private float LeftColumnWidth(Graphics grfx, out SizeF size)
+    // the frame around both columns, the width of the left one and the height of each row
+    private Rectangle Measure(Graphics grfx, out float wLeft, out float[] hRows)
     {
-        float wL = 0, wR = 0, h = 0;
-        for (int i = 0; i + 1 < strPairs.Length; i += 2)
+        float wRight = 0, h = 0;
+        wLeft = 0;
+        hRows = new float[strPairs.Length / 2];
+        for (int i = 0; i < hRows.Length; i++)
         {
-            SizeF szL = grfx.MeasureString(strPairs[i], form.Font, PointF.Empty, fmt);
-            SizeF szR = grfx.MeasureString(strPairs[i + 1], form.Font, PointF.Empty, fmt);
-            wL = Math.Max(wL, szL.Width);
-            wR = Math.Max(wR, szR.Width);
-            h += Math.Max(szL.Height, szR.Height);
+            SizeF szL = grfx.MeasureString(strPairs[2 * i], form.Font, PointF.Empty, fmt);
+            SizeF szR = grfx.MeasureString(strPairs[2 * i + 1], form.Font, PointF.Empty, fmt);
+            wLeft = Math.Max(wLeft, szL.Width);
+            wRight = Math.Max(wRight, szR.Width);
+            hRows[i] = Math.Max(szL.Height, szR.Height);
+            h += hRows[i];
         }
-        size = new SizeF(wL + wR, h);
-        return (wL);
-    }
-
-    public Rectangle Frame
-    {
-        get
-        {
-            SizeF size;
-            using (Graphics grfx = form.CreateGraphics())
-            {
-                LeftColumnWidth(grfx, out size);
-            }
-            return (new Rectangle(ptLT.X, ptLT.Y, Convert.ToInt32(size.Width) + 2 * nMargin, Convert.ToInt32(size.Height) + 2 * nMargin));
-        }
+        return (new Rectangle(ptLT.X, ptLT.Y, Convert.ToInt32(wLeft + wRight) + 2 * nMargin, Convert.ToInt32(h) + 2 * nMargin));
     }
 
     public override void DefineContour()
     {
-        contour = new Contour(Frame, ContourResize.None, 0);
+        float wLeft;
+        float[] hRows;
+        using (Graphics grfx = form.CreateGraphics())
+        {
+            contour = new Contour(Measure(grfx, out wLeft, out hRows), ContourResize.None, 0);
+        }
     }
 
     public override void Move(int cx, int cy)
@@ -80,9 +74,9 @@ public class TwoColumnInfo : GraphicalObject
 
     public void Draw(Graphics grfx)
     {
-        SizeF size;
-        float wL = LeftColumnWidth(grfx, out size);
-        Rectangle rc = new Rectangle(ptLT.X, ptLT.Y, Convert.ToInt32(size.Width) + 2 * nMargin, Convert.ToInt32(size.Height) + 2 * nMargin);
+        float wLeft;
+        float[] hRows;
+        Rectangle rc = Measure(grfx, out wLeft, out hRows);
         using (SolidBrush brush = new SolidBrush(clrBack))
         {
             grfx.FillRectangle(brush, rc);
@@ -91,11 +85,11 @@ public class TwoColumnInfo : GraphicalObject
         float y = ptLT.Y + nMargin;
         using (SolidBrush brush = new SolidBrush(clrText))
         {
-            for (int i = 0; i + 1 < strPairs.Length; i += 2)
+            for (int i = 0; i < hRows.Length; i++)
             {
-                grfx.DrawString(strPairs[i], form.Font, brush, ptLT.X + nMargin, y);
-                grfx.DrawString(strPairs[i + 1], form.Font, brush, ptLT.X + nMargin + wL, y);
-                y += Math.Max(grfx.MeasureString(strPairs[i], form.Font, PointF.Empty, fmt).Height, grfx.MeasureString(strPairs[i + 1], form.Font, PointF.Empty, fmt).Height);
+                grfx.DrawString(strPairs[2 * i], form.Font, brush, ptLT.X + nMargin, y);
+                grfx.DrawString(strPairs[2 * i + 1], form.Font, brush, ptLT.X + nMargin + wLeft, y);
+                y += hRows[i];
             }
         }
     }
