@@ -39,16 +39,13 @@ public static class Auxi_Geometry
     // the point of the ellipse at angleDeg degrees from 3 o'clock: counterclockwise when nDir > 0, clockwise otherwise
     public static Point EllipseBorder(Point ptCenter, int radiusX, int radiusY, double angleDeg, int nDir)
     {
-        return (EllipseBorder(ptCenter.X, ptCenter.Y, radiusX, radiusY, angleDeg, nDir));
+        return (EllipseBorder(new Rectangle(ptCenter.X - radiusX, ptCenter.Y - radiusY, 2 * radiusX, 2 * radiusY), angleDeg, nDir));
     }
     public static Point EllipseBorder(Rectangle rc, double angleDeg, int nDir)
     {
-        return (EllipseBorder(rc.X + rc.Width / 2.0, rc.Y + rc.Height / 2.0, rc.Width / 2.0, rc.Height / 2.0, angleDeg, nDir));
-    }
-    private static Point EllipseBorder(double cx, double cy, double rx, double ry, double angleDeg, int nDir)
-    {
         double a = (nDir > 0 ? angleDeg : -angleDeg) * Math.PI / 180;
-        return (new Point(Convert.ToInt32(cx + rx * Math.Cos(a)), Convert.ToInt32(cy - ry * Math.Sin(a))));
+        double rx = rc.Width / 2.0, ry = rc.Height / 2.0;
+        return (new Point(Convert.ToInt32(rc.X + rx + rx * Math.Cos(a)), Convert.ToInt32(rc.Y + ry - ry * Math.Sin(a))));
     }
 
     // the size of the text in the form's font, rounded up

@@ -182,10 +182,6 @@ public class Ring
     // sectors are sorted by value, descending; each keeps its colour and text
     public void ValuesInOrder()
     {
-        if (Auxi_Common.DescendValues(fVals))
-        {
-            return;
-        }
         int[] order = Enumerable.Range(0, fVals.Length).OrderByDescending(i => fVals[i]).ToArray();
         double[] fPosWas = TextsPositions();
         Reorder(fPosWas, order);
@@ -309,24 +305,27 @@ public class Ring
     public void SetTextPosition(int iSector, int nPosAngle, PosToRing pos, double coefOrShift)
     {
         double[] fPosWas = TextsPositions();
-        double fFromMiddle = nPosAngle - (fPosWas[iSector] - fPosFromMiddle[iSector]);
-        fPosFromMiddle[iSector] = fFromMiddle - 360 * Math.Round(fFromMiddle / 360);
+        fPosFromMiddle[iSector] = Auxi_Common.NormalizedAngle(nPosAngle - (fPosWas[iSector] - fPosFromMiddle[iSector]));
         SetTextRadial(iSector, pos, coefOrShift);
         TurnTexts(fPosWas);
     }
     private void SetTextRadial(int iSector, PosToRing pos, double coefOrShift)
     {
         posTexts[iSector] = pos;
+        SetRadial(pos, coefOrShift, ref fInnerCoef[iSector], ref fInRingCoef[iSector], ref nOutsideShift[iSector]);
+    }
+    private static void SetRadial(PosToRing pos, double coefOrShift, ref double fInside, ref double fInRing, ref int nShift)
+    {
         switch (pos)
         {
             case PosToRing.Inside:
-                fInnerCoef[iSector] = coefOrShift;
+                fInside = coefOrShift;
                 break;
             case PosToRing.InRing:
-                fInRingCoef[iSector] = coefOrShift;
+                fInRing = coefOrShift;
                 break;
             default:
-                nOutsideShift[iSector] = Convert.ToInt32(coefOrShift);
+                nShift = Convert.ToInt32(coefOrShift);
                 break;
         }
     }
@@ -353,17 +352,12 @@ public class Ring
             }
         }
     }
-    private int Radius(PosToRing pos, double fInside, double fInRing, int nShift)
+    // the centre of a text at the polar angle fAngle
+    private Point TextCenter(double fAngle, PosToRing pos, double fInside, double fInRing, int nShift)
     {
-        switch (pos)
-        {
-            case PosToRing.Inside:
-                return (Convert.ToInt32(nInner * fInside));
-            case PosToRing.InRing:
-                return (Convert.ToInt32(nInner + Width * fInRing));
-            default:
-                return (nOuter + nShift);
-        }
+        int nRadius = (pos == PosToRing.Inside) ? Convert.ToInt32(nInner * fInside) :
+                      (pos == PosToRing.InRing) ? Convert.ToInt32(nInner + Width * fInRing) : nOuter + nShift;
+        return (Auxi_Geometry.EllipseBorder(ptCenter, nRadius, nRadius, fAngle, 1));
     }
     private string SectorText(int i)
     {
@@ -421,18 +415,7 @@ public class Ring
     {
         nTitleAngle = nAngle;
         posTitle = pos;
-        switch (pos)
-        {
-            case PosToRing.Inside:
-                fTitleInnerCoef = coefOrShift;
-                break;
-            case PosToRing.InRing:
-                fTitleInRingCoef = coefOrShift;
-                break;
-            default:
-                nTitleShift = Convert.ToInt32(coefOrShift);
-                break;
-        }
+        SetRadial(pos, coefOrShift, ref fTitleInnerCoef, ref fTitleInRingCoef, ref nTitleShift);
     }
 
     public void Draw(Graphics grfx)
@@ -469,15 +452,13 @@ public class Ring
             double[] fPos = TextsPositions();
             for (int i = 0; i < fVals.Length; i++)
             {
-                int nRadius = Radius(posTexts[i], fInnerCoef[i], fInRingCoef[i], nOutsideShift[i]);
-                Point pt = Auxi_Geometry.EllipseBorder(ptCenter, nRadius, nRadius, fPos[i], 1);
+                Point pt = TextCenter(fPos[i], posTexts[i], fInnerCoef[i], fInRingCoef[i], nOutsideShift[i]);
                 Auxi_Drawing.RotatedText(grfx, SectorText(i), fontTexts, nTextAngle[i], clrTexts[i], pt, TextBasicPoint.M);
             }
         }
         if (bShowTitle && !string.IsNullOrEmpty(title.Text))
         {
-            int nRadius = Radius(posTitle, fTitleInnerCoef, fTitleInRingCoef, nTitleShift);
-            Point pt = Auxi_Geometry.EllipseBorder(ptCenter, nRadius, nRadius, nTitleAngle, 1);
+            Point pt = TextCenter(nTitleAngle, posTitle, fTitleInnerCoef, fTitleInRingCoef, nTitleShift);
             Auxi_Drawing.RotatedText(grfx, title.Text, title.Font, title.Angle, title.Color, pt, TextBasicPoint.M);
         }
         if (formParams != null)

@@ -251,14 +251,15 @@ public class Skyscrapers
     public void Draw(Graphics grfx)
     {
         xyz.Draw(grfx);
+        bool bRowsAlongX = (order == SkyscrapersDrawing.AlongX);
         int nRows = fValues.GetLength(0);
         int nCols = fValues.GetLength(1);
-        int nX = (order == SkyscrapersDrawing.AlongX) ? nCols : nRows;
-        int nY = (order == SkyscrapersDrawing.AlongX) ? nRows : nCols;
+        int nX = bRowsAlongX ? nCols : nRows;
+        int nY = bRowsAlongX ? nRows : nCols;
         double cellX = xyz.XEndValue / nX;
         double cellY = xyz.YEndValue / nY;
-        double sizeX = cellX * ((order == SkyscrapersDrawing.AlongX) ? fInRow : fAcrossRow);
-        double sizeY = cellY * ((order == SkyscrapersDrawing.AlongX) ? fAcrossRow : fInRow);
+        double sizeX = cellX * (bRowsAlongX ? fInRow : fAcrossRow);
+        double sizeY = cellY * (bRowsAlongX ? fAcrossRow : fInRow);
         Point[] ptsTop = null, ptsFace = null, ptsSide = null;
         int angle = (numbersView == SkyscrapersNumbersDrawing.AlongLeftAxis) ? xyz.XAxisAngle :
                     (numbersView == SkyscrapersNumbersDrawing.AlongRightAxis) ? -xyz.YAxisAngle : 0;
@@ -266,8 +267,8 @@ public class Skyscrapers
         {
             for (int j = 0; j < nY; j++)
             {
-                int row = (order == SkyscrapersDrawing.AlongX) ? j : i;
-                int col = (order == SkyscrapersDrawing.AlongX) ? i : j;
+                int row = bRowsAlongX ? j : i;
+                int col = bRowsAlongX ? i : j;
                 xyz.DrawColumn(grfx, i * cellX + (cellX - sizeX) / 2, j * cellY + (cellY - sizeY) / 2, fValues[row, col], sizeX, sizeY,
                                clrTop[row], clrFace[row], clrSide[row], bShowEdges, clrEdges, ref ptsTop, ref ptsFace, ref ptsSide);
                 if (bShowNumbers)
@@ -278,24 +279,13 @@ public class Skyscrapers
                 }
             }
         }
-        bool bRowsLeft = (order == SkyscrapersDrawing.AlongX);
-        if (bRowsLeft ? bShowTextsRows : bShowTextsCols)
+        for (int j = 0; j < nY; j++)
         {
-            for (int j = 0; j < nY; j++)
-            {
-                Point ptAnchor = xyz.OnScreen(xyz.XEndValue, (j + 0.5) * cellY, 0);
-                Auxi_Drawing.RotatedText(grfx, LineText(bRowsLeft ? strRows : strCols, j), bRowsLeft ? fontTextsRows : fontTextsCols,
-                                         TextsAngle_Left, bRowsLeft ? clrTextsRows : clrTextsCols, ptAnchor + szAnchorToBasic_Left, basic_Left);
-            }
+            LineText(grfx, bRowsAlongX, j, xyz.OnScreen(xyz.XEndValue, (j + 0.5) * cellY, 0) + szAnchorToBasic_Left, TextsAngle_Left, basic_Left);
         }
-        if (bRowsLeft ? bShowTextsCols : bShowTextsRows)
+        for (int i = 0; i < nX; i++)
         {
-            for (int i = 0; i < nX; i++)
-            {
-                Point ptAnchor = xyz.OnScreen((i + 0.5) * cellX, xyz.YEndValue, 0);
-                Auxi_Drawing.RotatedText(grfx, LineText(bRowsLeft ? strCols : strRows, i), bRowsLeft ? fontTextsCols : fontTextsRows,
-                                         TextsAngle_Right, bRowsLeft ? clrTextsCols : clrTextsRows, ptAnchor + szAnchorToBasic_Right, basic_Right);
-            }
+            LineText(grfx, !bRowsAlongX, i, xyz.OnScreen((i + 0.5) * cellX, xyz.YEndValue, 0) + szAnchorToBasic_Right, TextsAngle_Right, basic_Right);
         }
         if (form != null)
         {
@@ -303,9 +293,14 @@ public class Skyscrapers
         }
     }
 
-    private static string LineText(string[] strs, int i)
+    // the text of a row (bRow) or of a column, if it is shown and there is one
+    private void LineText(Graphics grfx, bool bRow, int i, Point ptBasic, int angle, TextBasicPoint basic)
     {
-        return ((strs != null && i < strs.Length) ? strs[i] : "");
+        string[] strs = bRow ? strRows : strCols;
+        if ((bRow ? bShowTextsRows : bShowTextsCols) && strs != null && i < strs.Length)
+        {
+            Auxi_Drawing.RotatedText(grfx, strs[i], bRow ? fontTextsRows : fontTextsCols, angle, bRow ? clrTextsRows : clrTextsCols, ptBasic, basic);
+        }
     }
 }
 }

@@ -109,17 +109,9 @@ public class XYZcoordinates : GraphicalObject
             grfx.DrawLine(penAxes, ptZero, ptYEnd);
             grfx.DrawLine(penAxes, ptZero, ptZEnd);
         }
-        AxisText(grfx, strXText, ptXEnd, TextBasicPoint.NE);
-        AxisText(grfx, strYText, ptYEnd, TextBasicPoint.NW);
-        AxisText(grfx, strZText, ptZEnd, TextBasicPoint.SW);
-    }
-
-    private void AxisText(Graphics grfx, string str, Point pt, TextBasicPoint basic)
-    {
-        if (!string.IsNullOrEmpty(str))
-        {
-            Auxi_Drawing.RotatedText(grfx, str, fontAxes, 0, clrAxes, pt, basic);
-        }
+        Auxi_Drawing.RotatedText(grfx, strXText, fontAxes, 0, clrAxes, ptXEnd, TextBasicPoint.NE);
+        Auxi_Drawing.RotatedText(grfx, strYText, fontAxes, 0, clrAxes, ptYEnd, TextBasicPoint.NW);
+        Auxi_Drawing.RotatedText(grfx, strZText, fontAxes, 0, clrAxes, ptZEnd, TextBasicPoint.SW);
     }
 
     // A box over [x, x+sizeX] x [y, y+sizeY] x [0, height]; its three visible sides (the top, the face at x+sizeX
@@ -134,15 +126,15 @@ public class XYZcoordinates : GraphicalObject
         ptsSide = new Point[] { OnScreen(x, y1, 0), OnScreen(x1, y1, 0), OnScreen(x1, y1, height), OnScreen(x, y1, height) };
         Point[][] polygons = new Point[][] { ptsFace, ptsSide, ptsTop };
         Color[] clrs = new Color[] { clrFace, clrSide, clrTop };
-        for (int i = 0; i < polygons.Length; i++)
+        using (Pen pen = new Pen(clrEdges))
         {
-            using (SolidBrush brush = new SolidBrush(clrs[i]))
+            for (int i = 0; i < polygons.Length; i++)
             {
-                grfx.FillPolygon(brush, polygons[i]);
-            }
-            if (bEdges)
-            {
-                using (Pen pen = new Pen(clrEdges))
+                using (SolidBrush brush = new SolidBrush(clrs[i]))
+                {
+                    grfx.FillPolygon(brush, polygons[i]);
+                }
+                if (bEdges)
                 {
                     grfx.DrawPolygon(pen, polygons[i]);
                 }
