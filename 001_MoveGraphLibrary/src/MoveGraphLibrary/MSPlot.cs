@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace MoveGraphLibrary
@@ -54,6 +55,10 @@ public class MSPlot : GraphicalObject
     public List<NumScale> VerScales
     {
         get { return (scalesVer); }
+    }
+    private IEnumerable<NumScale> Scales
+    {
+        get { return (scalesHor.Concat(scalesVer)); }
     }
     public Form_MSPlotParams ParamsForm
     {
@@ -123,11 +128,7 @@ public class MSPlot : GraphicalObject
                 mover.Insert(iPos++, cmnt);
             }
         }
-        foreach (NumScale scale in scalesHor)
-        {
-            if (scale.Visible) mover.Insert(iPos++, scale);
-        }
-        foreach (NumScale scale in scalesVer)
+        foreach (NumScale scale in Scales)
         {
             if (scale.Visible) mover.Insert(iPos++, scale);
         }
@@ -144,11 +145,7 @@ public class MSPlot : GraphicalObject
         Rectangle rc = mainArea.Area;
         rc.Offset(cx, cy);
         mainArea.Area = rc;
-        foreach (NumScale scale in scalesHor)
-        {
-            scale.Move(cx, cy);
-        }
-        foreach (NumScale scale in scalesVer)
+        foreach (NumScale scale in Scales)
         {
             scale.Move(cx, cy);
         }
@@ -212,8 +209,7 @@ public class MSPlot : GraphicalObject
     {
         NumScale scale = scalesHor[iScale];
         Rectangle rc = mainArea.Area;
-        int y = scale.PointLT.Y;
-        scale.Move(0, ((y > (rc.Top + rc.Bottom) / 2) ? rc.Top - (y - rc.Bottom) : rc.Bottom + (rc.Top - y)) - y);
+        scale.Move(0, rc.Top + rc.Bottom - 2 * scale.PointLT.Y);
         scale.FlipTicks();
         int ib = (int) scale.RotationCenter;
         scale.SetRotationCenter((TextBasicPoint) ((2 - ib / 3) * 3 + ib % 3), scale.RotCenterXshift, -scale.RotCenterYshift);
@@ -223,8 +219,7 @@ public class MSPlot : GraphicalObject
     {
         NumScale scale = scalesVer[iScale];
         Rectangle rc = mainArea.Area;
-        int x = scale.PointLT.X;
-        scale.Move(((x > (rc.Left + rc.Right) / 2) ? rc.Left - (x - rc.Right) : rc.Right + (rc.Left - x)) - x, 0);
+        scale.Move(rc.Left + rc.Right - 2 * scale.PointLT.X, 0);
         scale.FlipTicks();
         int ib = (int) scale.RotationCenter;
         scale.SetRotationCenter((TextBasicPoint) (ib / 3 * 3 + 2 - ib % 3), -scale.RotCenterXshift, scale.RotCenterYshift);
@@ -246,13 +241,9 @@ public class MSPlot : GraphicalObject
     public void Draw(Graphics grfx)
     {
         mainArea.Draw(grfx);
-        foreach (NumScale scale in scalesHor)
+        foreach (NumScale scale in Scales)
         {
-            if (scale.Visible) scale.Draw(grfx);
-        }
-        foreach (NumScale scale in scalesVer)
-        {
-            if (scale.Visible) scale.Draw(grfx);
+            scale.Draw(grfx);
         }
         if (bShowTitle)
         {

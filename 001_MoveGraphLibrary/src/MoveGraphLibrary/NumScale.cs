@@ -9,7 +9,7 @@ namespace MoveGraphLibrary
 // numbers from ValueLT to ValueRB at the grid lines, sub-ticks between them, and a label
 public class NumScale : GraphicalObject
 {
-    private static Graphics grfxMeasure = Graphics.FromImage(new Bitmap(1, 1));
+    private static Graphics grfxScratch = Graphics.FromImage(new Bitmap(1, 1));
     private const double fEps = 1e-9;
 
     private Point ptLT, ptRB;
@@ -463,10 +463,7 @@ public class NumScale : GraphicalObject
         Form_NumHorScaleParams form = new Form_NumHorScaleParams();
         form.InitParams(this, (LineDirection == LineDir.Hor) ? "Horizontal scale parameters" : "Vertical scale parameters");
         form.Owner = owner;
-        if (onChanged != null)
-        {
-            form.Changed += onChanged;
-        }
+        form.Changed += onChanged;
         if (renewMover != null)
         {
             form.FormClosed += delegate { renewMover(); };
@@ -475,11 +472,15 @@ public class NumScale : GraphicalObject
     }
 
     //------------------------------------------ geometry and drawing
-    private Point PointOfValue(double v)
+    // the point at the part coef of the line's length from its LT end
+    private Point PointAlong(double coef)
     {
-        double coef = (v - fValueLT) / (fValueRB - fValueLT);
         return (new Point(ptLT.X + Convert.ToInt32(coef * (ptRB.X - ptLT.X)),
                           ptLT.Y + Convert.ToInt32(coef * (ptRB.Y - ptLT.Y))));
+    }
+    private Point PointOfValue(double v)
+    {
+        return (PointAlong((v - fValueLT) / (fValueRB - fValueLT)));
     }
     private Point TickEnd(Point pt, int nLen)
     {
@@ -493,7 +494,7 @@ public class NumScale : GraphicalObject
     }
     private string NumberText(double v)
     {
-        if (Math.Abs(v) < Math.Abs(fGridStep) * 1e-9)
+        if (Math.Abs(v) < fGridStep * fEps)
         {
             v = 0;
         }
@@ -504,8 +505,7 @@ public class NumScale : GraphicalObject
         Point pt;
         if (labelPositioning == LabelPositioning.Floating)
         {
-            pt = new Point(ptLT.X + Convert.ToInt32(fLabelAlongCoef * (ptRB.X - ptLT.X)),
-                           ptLT.Y + Convert.ToInt32(fLabelAlongCoef * (ptRB.Y - ptLT.Y)));
+            pt = PointAlong(fLabelAlongCoef);
         }
         else
         {
@@ -516,22 +516,9 @@ public class NumScale : GraphicalObject
         return ((LineDirection == LineDir.Hor) ? new Point(pt.X, pt.Y + nLabelSideShift)
                                                : new Point(pt.X + nLabelSideShift, pt.Y));
     }
-    private static Rectangle TextBounds(Graphics grfx, string str, Font font, int angle, Point pt, TextBasicPoint basic)
-    {
-        Point[] pts = Auxi_Drawing.TextGeometry(grfx.MeasureString(str, font), angle, pt, basic);
-        int[] corners = new int[] { 0, 2, 6, 8 };
-        Rectangle rc = new Rectangle(pts[0], Size.Empty);
-        foreach (int i in corners)
-        {
-            rc = Rectangle.Union(rc, new Rectangle(pts[i], Size.Empty));
-        }
-        return (rc);
-    }
-
-    // draws the scale when grfx is given, and returns the bounds of all its visible parts
+    // draws the scale and returns the bounds of all its visible parts
     private Rectangle Layout(Graphics grfx)
     {
-        Graphics grfxText = (grfx != null) ? grfx : grfxMeasure;
         Rectangle rc = Rectangle.FromLTRB(ptLT.X, ptLT.Y, ptRB.X, ptRB.Y);
         List<Point[]> lines = new List<Point[]>();
         if (bShowLine)
@@ -561,10 +548,7 @@ public class NumScale : GraphicalObject
         {
             foreach (Point[] ln in lines)
             {
-                if (grfx != null)
-                {
-                    grfx.DrawLine(pen, ln[0], ln[1]);
-                }
+                grfx.DrawLine(pen, ln[0], ln[1]);
                 rc = Rectangle.Union(rc, Rectangle.FromLTRB(Math.Min(ln[0].X, ln[1].X), Math.Min(ln[0].Y, ln[1].Y),
                                                             Math.Max(ln[0].X, ln[1].X), Math.Max(ln[0].Y, ln[1].Y)));
             }
@@ -585,28 +569,19 @@ public class NumScale : GraphicalObject
         foreach (double v in valsNum)
         {
             Point pt = PointOfValue(v) + new Size(nRotCenterXshift, nRotCenterYshift);
-            string str = NumberText(v);
-            rc = Rectangle.Union(rc, TextBounds(grfxText, str, fontTexts, nTextsAngle, pt, rotCenter));
-            if (grfx != null)
-            {
-                Auxi_Drawing.RotatedText(grfx, str, fontTexts, nTextsAngle, clrTexts, pt, rotCenter);
-            }
+            rc = Rectangle.Union(rc, Auxi_Drawing.RotatedText(grfx, NumberText(v), fontTexts, nTextsAngle, clrTexts, pt, rotCenter));
         }
         if (!String.IsNullOrEmpty(strLabel))
         {
-            Point pt = LabelPoint();
-            rc = Rectangle.Union(rc, TextBounds(grfxText, strLabel, fontLabel, nLabelAngle, pt, TextBasicPoint.M));
-            if (grfx != null)
-            {
-                Auxi_Drawing.RotatedText(grfx, strLabel, fontLabel, nLabelAngle, clrLabel, pt, TextBasicPoint.M);
-            }
+            rc = Rectangle.Union(rc, Auxi_Drawing.RotatedText(grfx, strLabel, fontLabel, nLabelAngle, clrLabel, LabelPoint(), TextBasicPoint.M));
         }
         return (rc);
     }
 
+    // the scale drawn on a scratch bitmap
     public Rectangle Frame
     {
-        get { return (Layout(null)); }
+        get { return (Layout(grfxScratch)); }
     }
 
     public void Draw(Graphics grfx)

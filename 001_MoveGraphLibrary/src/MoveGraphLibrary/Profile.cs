@@ -23,11 +23,8 @@ public class Profile : GraphicalObject
     private Color clrSelected = Color.Red;
 
     public Profile(Rectangle area, ValuesOnBorders values, Point[] nodes, NodeShape nodeshape, int size)
+        : this(area, values, new double[0], new double[0], nodeshape, size)
     {
-        rcArea = area;
-        vals = values;
-        shape = nodeshape;
-        nSize = size;
         foreach (Point pt in nodes)
         {
             fXs.Add(XValue(pt.X));
@@ -200,12 +197,7 @@ public class Profile : GraphicalObject
             }
             else
             {
-                string str = i.ToString();
-                SizeF size = grfx.MeasureString(str, SystemFonts.DefaultFont);
-                using (SolidBrush brush = new SolidBrush(clr))
-                {
-                    grfx.DrawString(str, SystemFonts.DefaultFont, brush, pts[i].X - size.Width / 2, pts[i].Y - size.Height / 2);
-                }
+                Auxi_Drawing.RotatedText(grfx, i.ToString(), SystemFonts.DefaultFont, 0, clr, pts[i], TextBasicPoint.M);
             }
         }
     }
