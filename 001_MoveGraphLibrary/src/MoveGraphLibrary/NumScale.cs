@@ -88,7 +88,6 @@ public class NumScale : GraphicalObject
     public Point PointLT
     {
         get { return (ptLT); }
-        set { SetLine(value, ptRB, sideTicks); }
     }
     public Point PointRB
     {
@@ -578,7 +577,7 @@ public class NumScale : GraphicalObject
         return (rc);
     }
 
-    // the scale drawn on a scratch bitmap
+    // the bounds of the visible parts, found by drawing the scale on a scratch bitmap
     public Rectangle Frame
     {
         get { return (Layout(grfxScratch)); }
