@@ -39,17 +39,14 @@ public class CommentToRing : GraphicalObject
     public Font Font
     {
         get { return (font); }
-        set { font = value; }
     }
     public double Angle
     {
         get { return (fAngle); }
-        set { fAngle = value; }
     }
     public Color Color
     {
         get { return (clr); }
-        set { clr = value; }
     }
     public bool Visible
     {
@@ -57,10 +54,14 @@ public class CommentToRing : GraphicalObject
         set { bVisible = value; }
     }
 
+    internal Point[] Frame
+    {
+        get { return (Auxi_Drawing.TextFrame(form, strText, font, fAngle, ptCenter)); }
+    }
+
     public override void DefineContour()
     {
-        contour = new Contour(new ContourApex[] { new ContourApex(0, Auxi_Drawing.TextFrame(form, strText, font, fAngle, ptCenter),
-                                                                  MovementFreedom.None, Cursors.SizeAll) }, false);
+        contour = new Contour(new ContourApex[] { new ContourApex(0, Frame, MovementFreedom.None, Cursors.SizeAll) }, false);
     }
 
     public override void Move(int cx, int cy)
@@ -79,11 +80,9 @@ public class CommentToRing : GraphicalObject
         return (true);
     }
 
-    // the form is not repainted on the release, so the label asks for it
     public override void AngleLabel(bool bShow)
     {
         bShowAngle = bShow;
-        form.Invalidate();
     }
 
     public void Draw(Graphics grfx)

@@ -44,10 +44,7 @@ public class CommentToRingSector : GraphicalObject
     {
         get
         {
-            double angle = Auxi_Common.NormalizedAngle(ring.SectorMiddleAngle(iSector) * 180 / Math.PI);
-            if (angle > 90) angle -= 180;
-            else if (angle <= -90) angle += 180;
-            return (angle);
+            return (RingArea.Readable(Auxi_Common.NormalizedAngle(ring.SectorMiddleAngle(iSector) * 180 / Math.PI)));
         }
     }
     public bool Visible
@@ -86,7 +83,6 @@ public class CommentToRingSector : GraphicalObject
         }
     }
 
-    // the text as the TextView tells
     public string ShownText
     {
         get
@@ -106,10 +102,14 @@ public class CommentToRingSector : GraphicalObject
         }
     }
 
+    internal Point[] Frame
+    {
+        get { return (Auxi_Drawing.TextFrame(form, ShownText, font, fAngle, Center)); }
+    }
+
     public override void DefineContour()
     {
-        contour = new Contour(new ContourApex[] { new ContourApex(0, Auxi_Drawing.TextFrame(form, ShownText, font, fAngle, Center),
-                                                                  MovementFreedom.None, Cursors.SizeAll) }, false);
+        contour = new Contour(new ContourApex[] { new ContourApex(0, Frame, MovementFreedom.None, Cursors.SizeAll) }, false);
     }
 
     // only the move along the radius counts, and not past the centre
@@ -131,11 +131,9 @@ public class CommentToRingSector : GraphicalObject
         return (true);
     }
 
-    // the form is not repainted on the release, so the label asks for it
     public override void AngleLabel(bool bShow)
     {
         bShowAngle = bShow;
-        form.Invalidate();
     }
 
     public void Draw(Graphics grfx)

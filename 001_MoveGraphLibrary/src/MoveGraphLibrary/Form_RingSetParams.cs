@@ -237,39 +237,36 @@ public class Form_RingSetParams : Form
         checkFixedAngles.Width = 200;
         checkFixedAngles.CheckedChanged += new EventHandler(CheckedChanged_checkFixedAngles);
 
-        Label labelSectors = new Label();
-        labelSectors.Text = "Sector comments";
-        labelSectors.Location = new Point(12, 104);
-        labelSectors.AutoSize = true;
-        listSectors = new CheckedListBox();
-        listSectors.CheckOnClick = true;
-        listSectors.Bounds = new Rectangle(12, 124, 180, 200);
+        Controls.AddRange(new Control[] { checkBorders, labelRing, comboRings, checkFixedAngles });
+        listSectors = CommentsColumn(12, "Sector comments", out textSector);
         listSectors.ItemCheck += new ItemCheckEventHandler(ItemCheck_listSectors);
         listSectors.SelectedIndexChanged += new EventHandler(SelectedIndexChanged_listSectors);
-        textSector = new TextBox();
-        textSector.Bounds = new Rectangle(12, 330, 180, 22);
         textSector.TextChanged += new EventHandler(TextChanged_textSector);
-
-        Label labelComments = new Label();
-        labelComments.Text = "General comments";
-        labelComments.Location = new Point(210, 104);
-        labelComments.AutoSize = true;
-        listComments = new CheckedListBox();
-        listComments.CheckOnClick = true;
-        listComments.Bounds = new Rectangle(210, 124, 180, 200);
+        listComments = CommentsColumn(210, "General comments", out textComment);
         listComments.ItemCheck += new ItemCheckEventHandler(ItemCheck_listComments);
         listComments.SelectedIndexChanged += new EventHandler(SelectedIndexChanged_listComments);
-        textComment = new TextBox();
-        textComment.Bounds = new Rectangle(210, 330, 180, 22);
         textComment.TextChanged += new EventHandler(TextChanged_textComment);
-
-        Controls.AddRange(new Control[] { checkBorders, labelRing, comboRings, checkFixedAngles, labelSectors, listSectors, textSector,
-                                          labelComments, listComments, textComment });
         ClientSize = new Size(402, 366);
         FormBorderStyle = FormBorderStyle.FixedToolWindow;
         ShowInTaskbar = false;
         Text = "RingSet";
         FormClosing += new FormClosingEventHandler(OnFormClosing);
+    }
+
+    // a titled list whose checks show the comments, and below it the text of the selected one
+    private CheckedListBox CommentsColumn(int x, string title, out TextBox text)
+    {
+        Label label = new Label();
+        label.Text = title;
+        label.Location = new Point(x, 104);
+        label.AutoSize = true;
+        CheckedListBox list = new CheckedListBox();
+        list.CheckOnClick = true;
+        list.Bounds = new Rectangle(x, 124, 180, 200);
+        text = new TextBox();
+        text.Bounds = new Rectangle(x, 330, 180, 22);
+        Controls.AddRange(new Control[] { label, list, text });
+        return (list);
     }
 }
 }

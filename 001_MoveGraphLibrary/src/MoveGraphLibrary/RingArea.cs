@@ -11,7 +11,6 @@ public class RingArea
 {
     private static Color[] clrsDefault = new Color[] { Color.Gold, Color.LightSkyBlue, Color.LightGreen, Color.Salmon, Color.Plum,
                                                        Color.Khaki, Color.Aquamarine, Color.SandyBrown, Color.LightPink, Color.Thistle };
-    private Form form;
     private Point ptCenter;
     private int nInnerRadius, nOuterRadius;
     private double[] fValues;
@@ -23,9 +22,8 @@ public class RingArea
     private List<CommentToRingSector> cmnts = new List<CommentToRingSector>();
     internal RingSet ringset;
 
-    public RingArea(Form frm, Point center, int innerR, int outerR, double[] values)
+    public RingArea(Form form, Point center, int innerR, int outerR, double[] values)
     {
-        form = frm;
         ptCenter = center;
         nInnerRadius = innerR;
         nOuterRadius = outerR;
@@ -116,7 +114,6 @@ public class RingArea
     }
     internal double StartAngle
     {
-        get { return (fStartAngle); }
         set { fStartAngle = value; }
     }
     internal double Total
@@ -163,21 +160,23 @@ public class RingArea
             foreach (CommentToRingSector cmnt in cmnts)
             {
                 double angle = Auxi_Common.NormalizedAngle(cmnt.Angle + delta * 180 / Math.PI);
-                if (bEasyToRead)
-                {
-                    if (angle > 90) angle -= 180;
-                    else if (angle <= -90) angle += 180;
-                }
-                cmnt.Angle = angle;
+                cmnt.Angle = bEasyToRead ? Readable(angle) : angle;
             }
         }
     }
 
-    internal void Draw(Graphics grfx, bool bBorders, Color clrBorder)
+    // turned by 180 degrees if it would stand upside down: into (-90, 90]
+    internal static double Readable(double angle)
+    {
+        if (angle > 90) angle -= 180;
+        else if (angle <= -90) angle += 180;
+        return (angle);
+    }
+
+    internal void Draw(Graphics grfx, bool bBorders)
     {
         Rectangle rcOut = new Rectangle(ptCenter.X - nOuterRadius, ptCenter.Y - nOuterRadius, 2 * nOuterRadius, 2 * nOuterRadius);
         Rectangle rcIn = new Rectangle(ptCenter.X - nInnerRadius, ptCenter.Y - nInnerRadius, 2 * nInnerRadius, 2 * nInnerRadius);
-        Pen pen = new Pen(clrBorder);
         for (int i = 0; i < fValues.Length; i++)
         {
             // GDI+ counts the angles clockwise in degrees
@@ -194,11 +193,10 @@ public class RingArea
                 }
                 if (bBorders)
                 {
-                    grfx.DrawPath(pen, path);
+                    grfx.DrawPath(Pens.DarkGray, path);
                 }
             }
         }
-        pen.Dispose();
     }
 
     internal string[] ToStrings()

@@ -18,7 +18,6 @@ public class RingSet : GraphicalObject
     private List<RingArea> rings = new List<RingArea>();
     private List<CommentToRing> cmnts = new List<CommentToRing>();
     private bool bShowBorders = true;
-    private Color clrBorder = Color.DarkGray;
     private string strTitle = null;
     private Form_RingSetParams formParams = null;
 
@@ -242,7 +241,7 @@ public class RingSet : GraphicalObject
         int n = rings.Count;
         if (mb == MouseButtons.Right)
         {
-            if (i >= 2 * n || Auxi_Geometry.Distance(ptCenter, ptM) < nMinInnerRadius)
+            if (Auxi_Geometry.Distance(ptCenter, ptM) < nMinInnerRadius)
             {
                 return (false);
             }
@@ -283,7 +282,7 @@ public class RingSet : GraphicalObject
     {
         foreach (RingArea ring in rings)
         {
-            ring.Draw(grfx, bShowBorders, clrBorder);
+            ring.Draw(grfx, bShowBorders);
         }
     }
 
@@ -299,13 +298,14 @@ public class RingSet : GraphicalObject
         Rectangle rc = new Rectangle(ptCenter.X - r, ptCenter.Y - r, 2 * r + 1, 2 * r + 1);
         if (part == CopyPart.cpRingSet)
         {
+            List<Point> pts = new List<Point>();
             foreach (RingArea ring in rings)
             {
                 foreach (CommentToRingSector cmnt in ring.Comments)
                 {
                     if (cmnt.Visible)
                     {
-                        rc = Rectangle.Union(rc, Bounds(Auxi_Drawing.TextFrame(form, cmnt.ShownText, cmnt.Font, cmnt.Angle, cmnt.Center)));
+                        pts.AddRange(cmnt.Frame);
                     }
                 }
             }
@@ -313,8 +313,12 @@ public class RingSet : GraphicalObject
             {
                 if (cmnt.Visible)
                 {
-                    rc = Rectangle.Union(rc, Bounds(Auxi_Drawing.TextFrame(form, cmnt.Text, cmnt.Font, cmnt.Angle, cmnt.Center)));
+                    pts.AddRange(cmnt.Frame);
                 }
+            }
+            foreach (Point pt in pts)
+            {
+                rc = Rectangle.Union(rc, new Rectangle(pt, new Size(1, 1)));
             }
         }
         Bitmap bmp = new Bitmap(rc.Width, rc.Height);
@@ -332,19 +336,6 @@ public class RingSet : GraphicalObject
             }
         }
         return (bmp);
-    }
-
-    private static Rectangle Bounds(Point[] pts)
-    {
-        int xMin = pts[0].X, xMax = pts[0].X, yMin = pts[0].Y, yMax = pts[0].Y;
-        foreach (Point pt in pts)
-        {
-            xMin = Math.Min(xMin, pt.X);
-            xMax = Math.Max(xMax, pt.X);
-            yMin = Math.Min(yMin, pt.Y);
-            yMax = Math.Max(yMax, pt.Y);
-        }
-        return (Rectangle.FromLTRB(xMin, yMin, xMax + 1, yMax + 1));
     }
 
     public void ParametersDialog(Form owner, Delegate_NoParams renewMover, EventHandler onChanged,

@@ -77,17 +77,16 @@ public class Form_DefineNewRing : Form
         {
             double[] vals = new double[numericValues.Count];
             List<Color> clrs = new List<Color>();
+            string[] strs = new string[vals.Length];
             for (int i = 0; i < vals.Length; i++)
             {
                 vals[i] = Convert.ToDouble(numericValues[i].Value);
                 clrs.Add(btnColors[i].BackColor);
+                strs[i] = textTexts[i].Text;
             }
             RingSet rs = new RingSet(this, new Point(0, 0), 40, 120, vals);
             rs.Rings[0].Colors = clrs;
-            for (int i = 0; i < vals.Length; i++)
-            {
-                rs.Rings[0].Comments[i].Text = textTexts[i].Text;
-            }
+            rs.Rings[0].SectorTexts = strs;
             return (rs);
         }
     }
