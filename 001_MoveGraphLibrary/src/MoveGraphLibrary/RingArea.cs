@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace MoveGraphLibrary
@@ -118,26 +119,13 @@ public class RingArea
     }
     internal double Total
     {
-        get
-        {
-            double sum = 0;
-            foreach (double val in fValues)
-            {
-                sum += val;
-            }
-            return (sum);
-        }
+        get { return (fValues.Sum()); }
     }
 
     // the angle (radians, counterclockwise) where sector i starts; i = number of sectors gives the end
     private double SectorStartAngle(int i)
     {
-        double before = 0;
-        for (int j = 0; j < i; j++)
-        {
-            before += fValues[j];
-        }
-        return (fStartAngle + (bClockwise ? -1 : 1) * 2 * Math.PI * before / Total);
+        return (fStartAngle + (bClockwise ? -1 : 1) * 2 * Math.PI * fValues.Take(i).Sum() / Total);
     }
 
     internal double SectorMiddleAngle(int i)

@@ -113,15 +113,8 @@ public class RingSet : GraphicalObject
     }
     public bool Inside(Point pt, out int iRing)
     {
-        for (iRing = 0; iRing < rings.Count; iRing++)
-        {
-            if (rings[iRing].Inside(pt))
-            {
-                return (true);
-            }
-        }
-        iRing = -1;
-        return (false);
+        iRing = rings.FindIndex(delegate (RingArea ring) { return (ring.Inside(pt)); });
+        return (iRing >= 0);
     }
 
     // the comment is placed at posCoef inner radii from the centre in the direction posAngleDeg (counterclockwise)
@@ -346,23 +339,17 @@ public class RingSet : GraphicalObject
             formParams.Activate();
             return;
         }
-        Form_RingSetParams form = new Form_RingSetParams();
-        form.renewMover = renewMover;
-        if (onChanged != null)
-        {
-            form.Changed += onChanged;
-        }
-        if (onClosed != null)
-        {
-            form.FormClosed += onClosed;
-        }
-        form.InitParams(this, title);
+        Form_RingSetParams dlg = new Form_RingSetParams();
+        dlg.renewMover = renewMover;
+        dlg.Changed += onChanged;
+        dlg.FormClosed += onClosed;
+        dlg.InitParams(this, title);
         if (location.HasValue)
         {
-            form.StartPosition = FormStartPosition.Manual;
-            form.Location = location.Value;
+            dlg.StartPosition = FormStartPosition.Manual;
+            dlg.Location = location.Value;
         }
-        form.Show(owner);
+        dlg.Show(owner);
     }
 
     public void CloseTuningForm()
