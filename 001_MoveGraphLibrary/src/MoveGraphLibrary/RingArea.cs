@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace MoveGraphLibrary
@@ -11,7 +12,6 @@ public class RingArea
 {
     private static Color[] clrsDefault = new Color[] { Color.Gold, Color.LightSkyBlue, Color.LightGreen, Color.Salmon, Color.Plum,
                                                        Color.Khaki, Color.Aquamarine, Color.SandyBrown, Color.LightPink, Color.Thistle };
-    private Form form;
     private Point ptCenter;
     private int nInnerRadius, nOuterRadius;
     private double[] fValues;
@@ -23,9 +23,8 @@ public class RingArea
     private List<CommentToRingSector> cmnts = new List<CommentToRingSector>();
     internal RingSet ringset;
 
-    public RingArea(Form frm, Point center, int innerR, int outerR, double[] values)
+    public RingArea(Form form, Point center, int innerR, int outerR, double[] values)
     {
-        form = frm;
         ptCenter = center;
         nInnerRadius = innerR;
         nOuterRadius = outerR;
@@ -116,31 +115,17 @@ public class RingArea
     }
     internal double StartAngle
     {
-        get { return (fStartAngle); }
         set { fStartAngle = value; }
     }
     internal double Total
     {
-        get
-        {
-            double sum = 0;
-            foreach (double val in fValues)
-            {
-                sum += val;
-            }
-            return (sum);
-        }
+        get { return (fValues.Sum()); }
     }
 
     // the angle (radians, counterclockwise) where sector i starts; i = number of sectors gives the end
     private double SectorStartAngle(int i)
     {
-        double before = 0;
-        for (int j = 0; j < i; j++)
-        {
-            before += fValues[j];
-        }
-        return (fStartAngle + (bClockwise ? -1 : 1) * 2 * Math.PI * before / Total);
+        return (fStartAngle + (bClockwise ? -1 : 1) * 2 * Math.PI * fValues.Take(i).Sum() / Total);
     }
 
     internal double SectorMiddleAngle(int i)
@@ -163,21 +148,23 @@ public class RingArea
             foreach (CommentToRingSector cmnt in cmnts)
             {
                 double angle = Auxi_Common.NormalizedAngle(cmnt.Angle + delta * 180 / Math.PI);
-                if (bEasyToRead)
-                {
-                    if (angle > 90) angle -= 180;
-                    else if (angle <= -90) angle += 180;
-                }
-                cmnt.Angle = angle;
+                cmnt.Angle = bEasyToRead ? Readable(angle) : angle;
             }
         }
     }
 
-    internal void Draw(Graphics grfx, bool bBorders, Color clrBorder)
+    // turned by 180 degrees if it would stand upside down: into (-90, 90]
+    internal static double Readable(double angle)
+    {
+        if (angle > 90) angle -= 180;
+        else if (angle <= -90) angle += 180;
+        return (angle);
+    }
+
+    internal void Draw(Graphics grfx, bool bBorders)
     {
         Rectangle rcOut = new Rectangle(ptCenter.X - nOuterRadius, ptCenter.Y - nOuterRadius, 2 * nOuterRadius, 2 * nOuterRadius);
         Rectangle rcIn = new Rectangle(ptCenter.X - nInnerRadius, ptCenter.Y - nInnerRadius, 2 * nInnerRadius, 2 * nInnerRadius);
-        Pen pen = new Pen(clrBorder);
         for (int i = 0; i < fValues.Length; i++)
         {
             // GDI+ counts the angles clockwise in degrees
@@ -194,11 +181,10 @@ public class RingArea
                 }
                 if (bBorders)
                 {
-                    grfx.DrawPath(pen, path);
+                    grfx.DrawPath(Pens.DarkGray, path);
                 }
             }
         }
-        pen.Dispose();
     }
 
     internal string[] ToStrings()

@@ -18,7 +18,6 @@ public class RingSet : GraphicalObject
     private List<RingArea> rings = new List<RingArea>();
     private List<CommentToRing> cmnts = new List<CommentToRing>();
     private bool bShowBorders = true;
-    private Color clrBorder = Color.DarkGray;
     private string strTitle = null;
     private Form_RingSetParams formParams = null;
 
@@ -114,15 +113,8 @@ public class RingSet : GraphicalObject
     }
     public bool Inside(Point pt, out int iRing)
     {
-        for (iRing = 0; iRing < rings.Count; iRing++)
-        {
-            if (rings[iRing].Inside(pt))
-            {
-                return (true);
-            }
-        }
-        iRing = -1;
-        return (false);
+        iRing = rings.FindIndex(delegate (RingArea ring) { return (ring.Inside(pt)); });
+        return (iRing >= 0);
     }
 
     // the comment is placed at posCoef inner radii from the centre in the direction posAngleDeg (counterclockwise)
@@ -242,7 +234,7 @@ public class RingSet : GraphicalObject
         int n = rings.Count;
         if (mb == MouseButtons.Right)
         {
-            if (i >= 2 * n || Auxi_Geometry.Distance(ptCenter, ptM) < nMinInnerRadius)
+            if (Auxi_Geometry.Distance(ptCenter, ptM) < nMinInnerRadius)
             {
                 return (false);
             }
@@ -283,7 +275,7 @@ public class RingSet : GraphicalObject
     {
         foreach (RingArea ring in rings)
         {
-            ring.Draw(grfx, bShowBorders, clrBorder);
+            ring.Draw(grfx, bShowBorders);
         }
     }
 
@@ -299,13 +291,14 @@ public class RingSet : GraphicalObject
         Rectangle rc = new Rectangle(ptCenter.X - r, ptCenter.Y - r, 2 * r + 1, 2 * r + 1);
         if (part == CopyPart.cpRingSet)
         {
+            List<Point> pts = new List<Point>();
             foreach (RingArea ring in rings)
             {
                 foreach (CommentToRingSector cmnt in ring.Comments)
                 {
                     if (cmnt.Visible)
                     {
-                        rc = Rectangle.Union(rc, Bounds(Auxi_Drawing.TextFrame(form, cmnt.ShownText, cmnt.Font, cmnt.Angle, cmnt.Center)));
+                        pts.AddRange(cmnt.Frame);
                     }
                 }
             }
@@ -313,8 +306,12 @@ public class RingSet : GraphicalObject
             {
                 if (cmnt.Visible)
                 {
-                    rc = Rectangle.Union(rc, Bounds(Auxi_Drawing.TextFrame(form, cmnt.Text, cmnt.Font, cmnt.Angle, cmnt.Center)));
+                    pts.AddRange(cmnt.Frame);
                 }
+            }
+            foreach (Point pt in pts)
+            {
+                rc = Rectangle.Union(rc, new Rectangle(pt, new Size(1, 1)));
             }
         }
         Bitmap bmp = new Bitmap(rc.Width, rc.Height);
@@ -334,19 +331,6 @@ public class RingSet : GraphicalObject
         return (bmp);
     }
 
-    private static Rectangle Bounds(Point[] pts)
-    {
-        int xMin = pts[0].X, xMax = pts[0].X, yMin = pts[0].Y, yMax = pts[0].Y;
-        foreach (Point pt in pts)
-        {
-            xMin = Math.Min(xMin, pt.X);
-            xMax = Math.Max(xMax, pt.X);
-            yMin = Math.Min(yMin, pt.Y);
-            yMax = Math.Max(yMax, pt.Y);
-        }
-        return (Rectangle.FromLTRB(xMin, yMin, xMax + 1, yMax + 1));
-    }
-
     public void ParametersDialog(Form owner, Delegate_NoParams renewMover, EventHandler onChanged,
                                  FormClosedEventHandler onClosed, string title, Point? location)
     {
@@ -355,23 +339,17 @@ public class RingSet : GraphicalObject
             formParams.Activate();
             return;
         }
-        Form_RingSetParams form = new Form_RingSetParams();
-        form.renewMover = renewMover;
-        if (onChanged != null)
-        {
-            form.Changed += onChanged;
-        }
-        if (onClosed != null)
-        {
-            form.FormClosed += onClosed;
-        }
-        form.InitParams(this, title);
+        Form_RingSetParams dlg = new Form_RingSetParams();
+        dlg.renewMover = renewMover;
+        dlg.Changed += onChanged;
+        dlg.FormClosed += onClosed;
+        dlg.InitParams(this, title);
         if (location.HasValue)
         {
-            form.StartPosition = FormStartPosition.Manual;
-            form.Location = location.Value;
+            dlg.StartPosition = FormStartPosition.Manual;
+            dlg.Location = location.Value;
         }
-        form.Show(owner);
+        dlg.Show(owner);
     }
 
     public void CloseTuningForm()
