@@ -136,7 +136,7 @@ public class PersonalInfoTests : IDisposable
         Mouse(form, "OnMouseMove", MouseButtons.Right, ptC + new Size(0, -10));
         Assert.True(Get<bool>(ccName, "bShowAngle"));
         Mouse(form, "OnMouseUp", MouseButtons.Right, ptC + new Size(0, -10));
-        Assert.Equal(90.0, Get<double>(ccName, "Angle"), 6);
+        Assert.Equal(90.0, Get<double>(ccName, "fAngle"), 6);
         Assert.False(Get<bool>(ccName, "bShowAngle"));
         Assert.Null(form.ContextMenuStrip);
         Assert.Equal(rcName, name.Bounds);

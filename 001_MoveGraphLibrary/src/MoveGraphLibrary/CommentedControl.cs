@@ -26,22 +26,43 @@ public class CommentedControl : GraphicalObject
         SplitPosition(x, out fCoefX, out fShiftX);
         SplitPosition(y, out fCoefY, out fShiftY);
     }
-    private CommentedControl(Form frm, Control ctrl, CommentedControl_Data data)
+    // a copy of cc's comment on ctrl
+    internal CommentedControl(Form frm, Control ctrl, CommentedControl cc)
     {
         form = frm;
         control = ctrl;
-        strText = data.Text;
-        fCoefX = data.CoefX;
-        fShiftX = data.ShiftX;
-        fCoefY = data.CoefY;
-        fShiftY = data.ShiftY;
-        fAngle = data.Angle;
+        strText = cc.strText;
+        fCoefX = cc.fCoefX;
+        fShiftX = cc.fShiftX;
+        fCoefY = cc.fCoefY;
+        fShiftY = cc.fShiftY;
+        fAngle = cc.fAngle;
     }
 
     public static CommentedControl FromData(Form frm, Control ctrl, CommentedControl_Data data)
     {
         ctrl.Bounds = data.ControlBounds;
-        return (new CommentedControl(frm, ctrl, data));
+        return (new CommentedControl(frm, ctrl, data.Comment));
+    }
+
+    // the strings of the registry value: the text, the control's bounds, the coefficients and shifts, the angle
+    internal string[] ToStrings(Rectangle rcControl)
+    {
+        return (new string[] { strText, rcControl.X.ToString(), rcControl.Y.ToString(), rcControl.Width.ToString(), rcControl.Height.ToString(),
+                               Auxi_Convert.DblToStr(fCoefX), Auxi_Convert.DblToStr(fShiftX), Auxi_Convert.DblToStr(fCoefY),
+                               Auxi_Convert.DblToStr(fShiftY), Auxi_Convert.DblToStr(fAngle) });
+    }
+    // a comment on no form and no control
+    internal static CommentedControl FromStrings(string[] str, out Rectangle rcControl)
+    {
+        rcControl = new Rectangle(Convert.ToInt32(str[1]), Convert.ToInt32(str[2]), Convert.ToInt32(str[3]), Convert.ToInt32(str[4]));
+        CommentedControl cc = new CommentedControl(null, null, 0, 0, str[0]);
+        cc.fCoefX = Auxi_Convert.StrToDbl(str[5]);
+        cc.fShiftX = Auxi_Convert.StrToDbl(str[6]);
+        cc.fCoefY = Auxi_Convert.StrToDbl(str[7]);
+        cc.fShiftY = Auxi_Convert.StrToDbl(str[8]);
+        cc.fAngle = Auxi_Convert.StrToDbl(str[9]);
+        return (cc);
     }
 
     private static void SplitPosition(double val, out double coef, out double shift)
@@ -67,31 +88,6 @@ public class CommentedControl : GraphicalObject
     {
         get { return (control); }
     }
-    internal string Text
-    {
-        get { return (strText); }
-    }
-    internal double Angle
-    {
-        get { return (fAngle); }
-    }
-    internal double CoefX
-    {
-        get { return (fCoefX); }
-    }
-    internal double ShiftX
-    {
-        get { return (fShiftX); }
-    }
-    internal double CoefY
-    {
-        get { return (fCoefY); }
-    }
-    internal double ShiftY
-    {
-        get { return (fShiftY); }
-    }
-
     internal Point CommentCenter
     {
         get

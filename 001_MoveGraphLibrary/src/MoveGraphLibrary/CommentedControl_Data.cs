@@ -8,18 +8,12 @@ namespace MoveGraphLibrary
 public class CommentedControl_Data
 {
     private Rectangle rcControl;
-    private string strText;
-    private double fCoefX, fShiftX, fCoefY, fShiftY, fAngle;
+    private CommentedControl comment;       // a copy on no form and no control
 
     public CommentedControl_Data(CommentedControl cc)
     {
         rcControl = cc.Control.Bounds;
-        strText = cc.Text;
-        fCoefX = cc.CoefX;
-        fShiftX = cc.ShiftX;
-        fCoefY = cc.CoefY;
-        fShiftY = cc.ShiftY;
-        fAngle = cc.Angle;
+        comment = new CommentedControl(null, null, cc);
     }
     private CommentedControl_Data()
     {
@@ -29,37 +23,14 @@ public class CommentedControl_Data
     {
         get { return (rcControl); }
     }
-    internal string Text
+    internal CommentedControl Comment
     {
-        get { return (strText); }
-    }
-    internal double CoefX
-    {
-        get { return (fCoefX); }
-    }
-    internal double ShiftX
-    {
-        get { return (fShiftX); }
-    }
-    internal double CoefY
-    {
-        get { return (fCoefY); }
-    }
-    internal double ShiftY
-    {
-        get { return (fShiftY); }
-    }
-    internal double Angle
-    {
-        get { return (fAngle); }
+        get { return (comment); }
     }
 
     internal void IntoRegistry(RegistryKey key, string name)
     {
-        string[] str = { strText, rcControl.X.ToString(), rcControl.Y.ToString(), rcControl.Width.ToString(), rcControl.Height.ToString(),
-                         Auxi_Convert.DblToStr(fCoefX), Auxi_Convert.DblToStr(fShiftX), Auxi_Convert.DblToStr(fCoefY),
-                         Auxi_Convert.DblToStr(fShiftY), Auxi_Convert.DblToStr(fAngle) };
-        key.SetValue(name, str, RegistryValueKind.MultiString);
+        key.SetValue(name, comment.ToStrings(rcControl), RegistryValueKind.MultiString);
     }
 
     // null if the value is absent or does not hold a whole set
@@ -71,13 +42,7 @@ public class CommentedControl_Data
             return (null);
         }
         CommentedControl_Data data = new CommentedControl_Data();
-        data.strText = str[0];
-        data.rcControl = new Rectangle(Convert.ToInt32(str[1]), Convert.ToInt32(str[2]), Convert.ToInt32(str[3]), Convert.ToInt32(str[4]));
-        data.fCoefX = Auxi_Convert.StrToDbl(str[5]);
-        data.fShiftX = Auxi_Convert.StrToDbl(str[6]);
-        data.fCoefY = Auxi_Convert.StrToDbl(str[7]);
-        data.fShiftY = Auxi_Convert.StrToDbl(str[8]);
-        data.fAngle = Auxi_Convert.StrToDbl(str[9]);
+        data.comment = CommentedControl.FromStrings(str, out data.rcControl);
         return (data);
     }
 }
