@@ -149,10 +149,6 @@ public class CommentedControl : GraphicalObject
     public override void AngleLabel(bool bShow)
     {
         bShowAngle = bShow;
-        if (!bShow)
-        {
-            form.Invalidate();
-        }
     }
 
     public void IntoMover(Mover mover, int pos)

@@ -96,7 +96,7 @@ public class ViewOnDependentFrames
             DependentFrame_Data dfdPhones = DependentFrame_Data.FromRegistry(key, strAdd + "_Phones");
             DependentFrame_Data dfdAddress = DependentFrame_Data.FromRegistry(key, strAdd + "_Address");
             if (ccName == null || ccSurname == null || ccProfession == null || dfdBirth == null || dfdPhones == null || dfdAddress == null ||
-                (ctrls != null && 3 + dfdBirth.Elements.Length + dfdPhones.Elements.Length + dfdAddress.Elements.Length != ctrls.Length))
+                3 + dfdBirth.Elements.Length + dfdPhones.Elements.Length + dfdAddress.Elements.Length != ctrls.Length)
             {
                 return (null);
             }

@@ -52,7 +52,7 @@ public class Form_NameView_DepFr : Form
         CancelButton = btnCancel;
     }
 
-    // null or empty when no name was given
+    // null when no name was given
     public string NewName
     {
         get { return (strNewName); }
