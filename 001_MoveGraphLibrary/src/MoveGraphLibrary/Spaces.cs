@@ -1,5 +1,3 @@
-using System;
-
 namespace MoveGraphLibrary
 {
 // The standard spacings between controls, frames and the form's borders, derived from the height of a text
@@ -9,7 +7,7 @@ public class Spaces
 
     public Spaces(int textHeight)
     {
-        nTextHeight = Math.Max(textHeight, 4);
+        nTextHeight = textHeight;
     }
 
     public int TextHeight
