@@ -10,12 +10,5 @@ public class TextM : TwoColumnInfo
         : base(frm, location, new string[] { text, "" })
     {
     }
-
-    // the form places the text anew for each view
-    public new Point Location
-    {
-        get { return (base.Location); }
-        set { Move(value.X - base.Location.X, value.Y - base.Location.Y); }
-    }
 }
 }

@@ -31,6 +31,7 @@ public class TwoColumnInfo : GraphicalObject
     public Point Location
     {
         get { return (ptLT); }
+        set { ptLT = value; }
     }
 
     // the frame around both columns, the width of the left one and the height of each row
