@@ -6,27 +6,17 @@ using System.Windows.Forms;
 using MoveGraphLibrary;
 using Xunit;
 
+using static MoveGraphLibrary.Tests.Hidden;
+
 namespace MoveGraphLibrary.Tests
 {
 public class NumScaleTests
 {
-    private const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Instance;
-
     // 0..100 by 20 on a line from (20, 50) to (420, 50): the value 10 has no tick, at x = 60
     private static NumScale HorScale()
     {
         return (new NumScale(0, 100, 20, false, false, new Point(20, 50), new Point(420, 50),
                              Side.S, TextBasicPoint.N, 0, 10, 0));
-    }
-
-    private static T Field<T>(object obj, string name)
-    {
-        return ((T)obj.GetType().GetField(name, Any).GetValue(obj));
-    }
-
-    private static void Call(object obj, string name, params object[] args)
-    {
-        obj.GetType().GetMethod(name, Any).Invoke(obj, args);
     }
 
     private static Bitmap Drawn(NumScale scale)
@@ -110,26 +100,26 @@ public class NumScaleTests
         Form_NumHorScaleParams form = Dialog(scale, new Form(), changes);
         Assert.True(Dark(Drawn(scale), 60, 50));
 
-        Field<CheckBox>(form, "checkMainLine").Checked = false;
+        Get<CheckBox>(form, "checkMainLine").Checked = false;
         Assert.False(scale.ShowLine);
         Assert.Single(changes);
         Assert.False(Dark(Drawn(scale), 60, 50));
 
-        TextBox textLT = Field<TextBox>(form, "textLT");
+        TextBox textLT = Get<TextBox>(form, "textLT");
         textLT.Text = "-20";
         Call(form, "KeyPress_textLT", textLT, new KeyPressEventArgs('\r'));
         Assert.Equal(-20, scale.ValueLT);
         Call(form, "Click_btnSwapValues", null, EventArgs.Empty);
         Assert.Equal(100, scale.ValueLT);
         Assert.Equal(-20, scale.ValueRB);
-        Assert.Equal("-20", Field<TextBox>(form, "textRB").Text);
+        Assert.Equal("-20", Get<TextBox>(form, "textRB").Text);
 
-        Field<NumericUpDown>(form, "numericSubIntervals").Value = 4;
-        Field<NumericUpDown>(form, "numericDecPlaces").Value = 1;
-        Field<PositiveIntTextBox>(form, "numericTicksLen").Text = "2";
+        Get<NumericUpDown>(form, "numericSubIntervals").Value = 4;
+        Get<NumericUpDown>(form, "numericDecPlaces").Value = 1;
+        Get<PositiveIntTextBox>(form, "numericTicksLen").Text = "2";
         Call(form, "Click_FlipTicks", null, EventArgs.Empty);
-        Field<TextBox>(form, "textLabel").Text = "Depth";
-        Field<NumericUpDown>(form, "numericLabelAngle").Value = 45;
+        Get<TextBox>(form, "textLabel").Text = "Depth";
+        Get<NumericUpDown>(form, "numericLabelAngle").Value = 45;
         Assert.Equal(4, scale.SubIntervals);
         Assert.Equal(1, scale.DecPlaces);
         Assert.Equal(2, scale.TicksLen);
@@ -147,8 +137,8 @@ public class NumScaleTests
         NumScale scale = HorScale();
         List<int> changes = new List<int>();
         Form_NumHorScaleParams form = Dialog(scale, new Form(), changes);
-        TextBox textStep = Field<TextBox>(form, "textStep");
-        TextBox textRB = Field<TextBox>(form, "textRB");
+        TextBox textStep = Get<TextBox>(form, "textStep");
+        TextBox textRB = Get<TextBox>(form, "textRB");
 
         foreach (string str in new string[] { "abc", "-5" })
         {
@@ -172,20 +162,20 @@ public class NumScaleTests
         scale.Label = "Label";
         List<int> changes = new List<int>();
         Form_NumHorScaleParams form = Dialog(scale, new Form(), changes);
-        Panel panel = Field<Panel>(form, "panelPositions");
-        Point[] ptSample = Field<Point[]>(form, "ptSample");
+        Panel panel = Get<Panel>(form, "panelPositions");
+        Point[] ptSample = Get<Point[]>(form, "ptSample");
 
         Point pt = ptSample[(int)TextBasicPoint.SE];
         Call(form, "MouseDown_panelPositions", panel, new MouseEventArgs(MouseButtons.Left, 1, pt.X, pt.Y, 0));
         Call(form, "MouseMove_panelPositions", panel, new MouseEventArgs(MouseButtons.Left, 1, pt.X + 7, pt.Y + 5, 0));
         Call(form, "MouseUp_panelPositions", panel, new MouseEventArgs(MouseButtons.Left, 1, pt.X + 7, pt.Y + 5, 0));
         Assert.Equal(TextBasicPoint.SE, scale.RotationCenter);
-        Point ptAnchor = Field<Point>(form, "ptAnchor");
+        Point ptAnchor = Get<Point>(form, "ptAnchor");
         Assert.Equal(pt.X + 7 - ptAnchor.X, scale.RotCenterXshift);
         Assert.Equal(pt.Y + 5 - ptAnchor.Y, scale.RotCenterYshift);
 
         // a right press inside the sample's frame, then a quarter turn around SE
-        ptSample = Field<Point[]>(form, "ptSample");
+        ptSample = Get<Point[]>(form, "ptSample");
         Point ptC = ptSample[(int)TextBasicPoint.SE];
         Point ptIn = ptSample[(int)TextBasicPoint.W];
         Call(form, "MouseDown_panelPositions", panel, new MouseEventArgs(MouseButtons.Right, 1, ptIn.X, ptIn.Y, 0));
@@ -193,8 +183,8 @@ public class NumScaleTests
         Call(form, "MouseUp_panelPositions", panel, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
         Assert.InRange(scale.TextsAngle, -95, -85);
 
-        Point ptLabel = Field<Point>(form, "ptLabel");
-        Point ptLine = Field<Point>(form, "ptLT_line");
+        Point ptLabel = Get<Point>(form, "ptLabel");
+        Point ptLine = Get<Point>(form, "ptLT_line");
         Call(form, "MouseDown_panelPositions", panel, new MouseEventArgs(MouseButtons.Left, 1, ptLabel.X, ptLabel.Y, 0));
         Call(form, "MouseMove_panelPositions", panel, new MouseEventArgs(MouseButtons.Left, 1, ptLine.X - 15, ptLine.Y + 25, 0));
         Call(form, "MouseUp_panelPositions", panel, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));

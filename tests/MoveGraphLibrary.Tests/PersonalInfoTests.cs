@@ -9,6 +9,8 @@ using Microsoft.Win32;
 using Test_MoveGraphLibrary;
 using Xunit;
 
+using static MoveGraphLibrary.Tests.Hidden;
+
 namespace MoveGraphLibrary.Tests
 {
 // Mono's WinForms crashes now and then when forms live on two test threads at once: these run alone
@@ -21,7 +23,6 @@ public class PersonalInfoCollection
 [Collection("PersonalInfo")]
 public class PersonalInfoTests : IDisposable
 {
-    private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
     private string strRegKeyWas;
     private string strTestKey = "Software\\MoveGraphLibrary\\Tests_PersonalInfo\\";
 
@@ -38,26 +39,6 @@ public class PersonalInfoTests : IDisposable
         Registry.CurrentUser.DeleteSubKeyTree(strTestKey, false);
     }
 
-    private static T Get<T>(object obj, string name)
-    {
-        FieldInfo fi = obj.GetType().GetField(name, Any);
-        return ((T) (fi != null ? fi.GetValue(obj) : obj.GetType().GetProperty(name, Any).GetValue(obj)));
-    }
-    private static object Call(object obj, string name, params object[] args)
-    {
-        return (obj.GetType().GetMethods(Any).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(obj, args));
-    }
-    private static void Mouse(Form form, string handler, MouseButtons mb, Point pt)
-    {
-        Call(form, handler, form, new MouseEventArgs(mb, 1, pt.X, pt.Y, 0));
-    }
-    private static void Drag(Form form, MouseButtons mb, Point from, Point to)
-    {
-        Mouse(form, "OnMouseDown", mb, from);
-        Mouse(form, "OnMouseMove", mb, new Point((from.X + to.X) / 2, (from.Y + to.Y) / 2));
-        Mouse(form, "OnMouseMove", mb, to);
-        Mouse(form, "OnMouseUp", mb, to);
-    }
     private static Form_PersonalInfo_DependentFrame Open()
     {
         Form_PersonalInfo_DependentFrame form = new Form_PersonalInfo_DependentFrame();

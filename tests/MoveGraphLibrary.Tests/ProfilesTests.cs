@@ -8,35 +8,12 @@ using MoveGraphLibrary;
 using Test_MoveGraphLibrary;
 using Xunit;
 
+using static MoveGraphLibrary.Tests.Hidden;
+
 namespace MoveGraphLibrary.Tests
 {
 public class ProfilesTests
 {
-    private const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Instance;
-
-    private static T Field<T>(object obj, string name)
-    {
-        return ((T) obj.GetType().GetField(name, Any).GetValue(obj));
-    }
-    private static void Call(object obj, string name, params object[] args)
-    {
-        obj.GetType().GetMethod(name, Any | BindingFlags.DeclaredOnly).Invoke(obj, args);
-    }
-    private static MouseEventArgs Mouse(MouseButtons mb, int x, int y, int clicks = 1)
-    {
-        return (new MouseEventArgs(mb, clicks, x, y, 0));
-    }
-
-    private static void Drag(Form form, MouseButtons mb, Point pt0, Point pt1)
-    {
-        Call(form, "OnMouseDown", form, Mouse(mb, pt0.X, pt0.Y));
-        for (int k = 1; k <= 4; k++)
-        {
-            Call(form, "OnMouseMove", form, Mouse(mb, pt0.X + (pt1.X - pt0.X) * k / 4, pt0.Y + (pt1.Y - pt0.Y) * k / 4));
-        }
-        Call(form, "OnMouseUp", form, Mouse(mb, pt1.X, pt1.Y));
-    }
-
     private static Form_Profiles Shown()
     {
         Form_Profiles form = new Form_Profiles();
@@ -75,15 +52,15 @@ public class ProfilesTests
         foreach (Form f in Application.OpenForms)
             if (f is Form_Profiles) form = (Form_Profiles) f;
         Assert.NotNull(form);
-        MSPlot area = Field<MSPlot>(form, "area");
-        Profile[] profile = Field<Profile[]>(form, "profile");
+        MSPlot area = Get<MSPlot>(form, "area");
+        Profile[] profile = Get<Profile[]>(form, "profile");
         Assert.Equal(new double[] { 0, 100, 1, 0 }, new double[] { area.HorScales[0].ValueLT, area.HorScales[0].ValueRB,
                                                                     area.VerScales[0].ValueLT, area.VerScales[0].ValueRB });
         Assert.Equal("F2", area.VerScales[0].ValuesFormat);
         Assert.Equal(new Rectangle(40, 60, 180, 140), profile[0].Area);
         Assert.Equal(area.MainArea.Area, profile[1].Area);
         Assert.Equal(area.MainArea.Area, profile[2].Area);
-        Mover mover = Field<Mover>(form, "mover");
+        Mover mover = Get<Mover>(form, "mover");
         Assert.Equal(9, mover.Count);
         Assert.IsType<MSPlot>(mover[8].Source);
         form.Close();
@@ -94,8 +71,8 @@ public class ProfilesTests
     public void Job2_DragMovesPlotAndBorderResizesAreaWithProfiles()
     {
         Form_Profiles form = Shown();
-        MSPlot area = Field<MSPlot>(form, "area");
-        Profile[] profile = Field<Profile[]>(form, "profile");
+        MSPlot area = Get<MSPlot>(form, "area");
+        Profile[] profile = Get<Profile[]>(form, "profile");
         Rectangle rc = area.MainArea.Area;
         Point ptScale = area.HorScales[0].PointLT;
         Drag(form, MouseButtons.Left, new Point(700, 50), new Point(660, 70));
@@ -119,7 +96,7 @@ public class ProfilesTests
     public void Job3_PressOnLineAddsSelectedNodeThatIsDragged()
     {
         Form_Profiles form = Shown();
-        Profile p = Field<Profile[]>(form, "profile")[1];
+        Profile p = Get<Profile[]>(form, "profile")[1];
         int n = p.DotNumber;
         // between the nodes (0, 0) and (0.4, 0.2) of profile 1: (240, 460) and (440, 374)
         Drag(form, MouseButtons.Left, new Point(340, 417), new Point(340, 380));
@@ -133,12 +110,12 @@ public class ProfilesTests
     public void Job4_RightPressOnInnerNodeGivesMenuThatDeletesIt()
     {
         Form_Profiles form = Shown();
-        Profile p = Field<Profile[]>(form, "profile")[1];
+        Profile p = Get<Profile[]>(form, "profile")[1];
         int n = p.DotNumber;
         Call(form, "OnMouseDown", form, Mouse(MouseButtons.Right, 440, 374));
         Call(form, "OnMouseUp", form, Mouse(MouseButtons.Right, 440, 374));
-        Assert.Same(Field<ContextMenuStrip>(form, "contextMenuOnDot"), form.ContextMenuStrip);
-        Field<ContextMenuStrip>(form, "contextMenuOnDot").Close();
+        Assert.Same(Get<ContextMenuStrip>(form, "contextMenuOnDot"), form.ContextMenuStrip);
+        Get<ContextMenuStrip>(form, "contextMenuOnDot").Close();
         Call(form, "Click_miDeleteNode", form, EventArgs.Empty);
         Assert.Equal(n - 1, p.DotNumber);
         Assert.Equal(-1, p.InsideDot(new Point(440, 374)));
@@ -152,14 +129,14 @@ public class ProfilesTests
     public void Job5_RightDragOnCommentRotatesItWithAngleShown()
     {
         Form_Profiles form = Shown();
-        Mover mover = Field<Mover>(form, "mover");
+        Mover mover = Get<Mover>(form, "mover");
         Call(form, "OnMouseDown", form, Mouse(MouseButtons.Right, 415, 56));
         TextMR cmnt = (TextMR) mover.CaughtSource;
-        Assert.True(Field<bool>(cmnt, "bShowAngle"));
+        Assert.True(Get<bool>(cmnt, "bShowAngle"));
         Call(form, "OnMouseMove", form, Mouse(MouseButtons.Right, 415, 6));
         Call(form, "OnMouseUp", form, Mouse(MouseButtons.Right, 415, 6));
         Assert.Equal(45, cmnt.Angle, 0);
-        Assert.False(Field<bool>(cmnt, "bShowAngle"));
+        Assert.False(Get<bool>(cmnt, "bShowAngle"));
         form.Close();
     }
 
@@ -167,19 +144,19 @@ public class ProfilesTests
     public void Job6_ScaleMenuFlipsAndHidesScaleAndTuningFormFollows()
     {
         Form_Profiles form = Shown();
-        MSPlot area = Field<MSPlot>(form, "area");
-        Mover mover = Field<Mover>(form, "mover");
+        MSPlot area = Get<MSPlot>(form, "area");
+        Mover mover = Get<Mover>(form, "mover");
         Point pt = new Point(area.VerScales[0].PointLT.X - 10, 250);
         Call(form, "OnMouseDown", form, Mouse(MouseButtons.Right, pt.X, pt.Y));
         Call(form, "OnMouseUp", form, Mouse(MouseButtons.Right, pt.X, pt.Y));
-        Assert.Same(Field<ContextMenuStrip>(form, "contextMenuOnScale"), form.ContextMenuStrip);
-        Field<ContextMenuStrip>(form, "contextMenuOnScale").Close();
+        Assert.Same(Get<ContextMenuStrip>(form, "contextMenuOnScale"), form.ContextMenuStrip);
+        Get<ContextMenuStrip>(form, "contextMenuOnScale").Close();
         Call(form, "Click_miFlipScale", form, EventArgs.Empty);
         Assert.Equal(area.MainArea.Area.Right + 16, area.VerScales[0].PointLT.X);
         Assert.Equal(Side.W, area.VerScales[0].TicksSide);
 
         area.ParametersDialog(form, null, null);
-        CheckBox checkVer = Field<List<CheckBox>>(area.ParamsForm, "checks")[1];
+        CheckBox checkVer = Get<List<CheckBox>>(area.ParamsForm, "checks")[1];
         Assert.True(checkVer.Checked);
         Call(form, "Click_miHideScale", form, EventArgs.Empty);
         Assert.False(area.VerScales[0].Visible);
@@ -193,14 +170,14 @@ public class ProfilesTests
     public void Job7_DoubleClickOnAreaOpensTuningFormThatRenewsMover()
     {
         Form_Profiles form = Shown();
-        MSPlot area = Field<MSPlot>(form, "area");
-        Mover mover = Field<Mover>(form, "mover");
+        MSPlot area = Get<MSPlot>(form, "area");
+        Mover mover = Get<Mover>(form, "mover");
         Call(form, "OnMouseDoubleClick", form, Mouse(MouseButtons.Left, 700, 50, 2));
         Form_MSPlotParams fp = area.ParamsForm;
         Assert.NotNull(fp);
         bool bChanged = false;
         fp.Changed += delegate { bChanged = true; };
-        Field<List<CheckBox>>(fp, "checks")[0].Checked = false;
+        Get<List<CheckBox>>(fp, "checks")[0].Checked = false;
         Assert.False(area.HorScales[0].Visible);
         Assert.True(bChanged);
         Assert.Equal(8, mover.Count);
@@ -213,13 +190,13 @@ public class ProfilesTests
     public void Job8_DoubleClickOnScaleOpensItsFormWhoseChangesReachThePlot()
     {
         Form_Profiles form = Shown();
-        MSPlot area = Field<MSPlot>(form, "area");
+        MSPlot area = Get<MSPlot>(form, "area");
         NumScale scale = area.HorScales[0];
         Call(form, "OnMouseDoubleClick", form, Mouse(MouseButtons.Left, 500, scale.PointLT.Y + 10, 2));
         Form_NumHorScaleParams fs = scale.HorParamsForm;
         Assert.NotNull(fs);
         Assert.Same(form, fs.Owner);
-        Field<CheckBox>(fs, "checkNumLT").Checked = false;
+        Get<CheckBox>(fs, "checkNumLT").Checked = false;
         Assert.False(scale.ShowNumLT);
         fs.Close();
         form.Close();
@@ -230,9 +207,9 @@ public class ProfilesTests
     {
         Form_Profiles form = Shown();
         int nOff = Count(form, Color.Red);
-        Field<Button>(form, "buttonCovers").PerformClick();
+        Get<Button>(form, "buttonCovers").PerformClick();
         int nOn = Count(form, Color.Red);
-        Field<Button>(form, "buttonCovers").PerformClick();
+        Get<Button>(form, "buttonCovers").PerformClick();
         Assert.True(nOn > nOff + 100);
         Assert.Equal(nOff, Count(form, Color.Red));
         form.Close();
@@ -283,7 +260,7 @@ public class ProfilesTests
 
     private static Bitmap Sample(Form_LineParams form)
     {
-        Panel panel = Field<Panel>(form, "panelSample");
+        Panel panel = Get<Panel>(form, "panelSample");
         Bitmap bmp = new Bitmap(panel.Width, panel.Height);
         panel.DrawToBitmap(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height));
         return (bmp);
@@ -327,11 +304,11 @@ public class ProfilesTests
         DialogResult res = AsDialog(form, delegate
         {
             int nBefore = Count(Sample(form), Color.Red);
-            Panel panelWidth = Field<Panel>(form, "panelWidth");
+            Panel panelWidth = Get<Panel>(form, "panelWidth");
             // right column, second row: width 7
             Call(form, "MouseDown_panelWidth", panelWidth, Mouse(MouseButtons.Left, panelWidth.Width * 3 / 4, panelWidth.Height * 3 / 10));
             Assert.True(Count(Sample(form), Color.Red) > 3 * nBefore);
-            Panel panelStyle = Field<Panel>(form, "panelStyle");
+            Panel panelStyle = Get<Panel>(form, "panelStyle");
             Call(form, "MouseDown_panelStyle", panelStyle, Mouse(MouseButtons.Left, 10, panelStyle.Height * 5 / 10));
             Call(form, "Click_btnOK", form, EventArgs.Empty);
         });

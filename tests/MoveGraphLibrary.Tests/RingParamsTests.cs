@@ -7,11 +7,12 @@ using System.Windows.Forms;
 using MoveGraphLibrary;
 using Xunit;
 
+using static MoveGraphLibrary.Tests.Hidden;
+
 namespace MoveGraphLibrary.Tests
 {
 public class RingParamsTests
 {
-    private const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
     private int nChanged;
     private Bitmap bmpOwner = new Bitmap(400, 400);
 
@@ -36,23 +37,6 @@ public class RingParamsTests
         Application.DoEvents();
         return (form);
     }
-    private static T Field<T>(object obj, string name)
-    {
-        for (Type t = obj.GetType(); t != null; t = t.BaseType)
-        {
-            FieldInfo fi = t.GetField(name, Hidden);
-            if (fi != null) return ((T) fi.GetValue(obj));
-        }
-        throw new MissingFieldException(name);
-    }
-    private static void Call(object obj, string name, params object[] args)
-    {
-        obj.GetType().GetMethod(name, Hidden).Invoke(obj, args);
-    }
-    private static MouseEventArgs Mouse(MouseButtons mb, Point pt, int clicks = 1)
-    {
-        return (new MouseEventArgs(mb, clicks, pt.X, pt.Y, 0));
-    }
     // answers the next modal Color/FontDialog through Mono's dialog internals, then presses OK
     private static void Answer(Action<CommonDialog> act)
     {
@@ -60,19 +44,19 @@ public class RingParamsTests
         timer.Interval = 100;
         timer.Tick += delegate
         {
-            Form dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().GetField("owner", Hidden) != null);
+            Form dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().GetField("owner", Any) != null);
             if (dlg != null)
             {
                 timer.Stop();
-                CommonDialog cd = (CommonDialog) dlg.GetType().GetField("owner", Hidden).GetValue(dlg);
+                CommonDialog cd = (CommonDialog) dlg.GetType().GetField("owner", Any).GetValue(dlg);
                 act(cd);
-                Field<Button>(cd, "okButton").PerformClick();
+                Get<Button>(cd, "okButton").PerformClick();
             }
         };
         timer.Start();
     }
-    private static void PickColor(Color clr) { Answer(cd => Field<Panel>(cd, "selectedColorPanel").BackColor = clr); }
-    private static void PickFont(Font font) { Answer(cd => typeof(FontDialog).GetField("font", Hidden).SetValue(cd, font)); }
+    private static void PickColor(Color clr) { Answer(cd => Get<Panel>(cd, "selectedColorPanel").BackColor = clr); }
+    private static void PickFont(Font font) { Answer(cd => typeof(FontDialog).GetField("font", Any).SetValue(cd, font)); }
     private static void AssertNear(Point ptExpected, Point pt, int d)
     {
         Assert.InRange(pt.X - ptExpected.X, -d, d);
@@ -85,17 +69,17 @@ public class RingParamsTests
         Ring ring = NewRing();
         ring.SetTextAngle(1, 30);
         Form_RingParams form = Open(ring);
-        ListView list = Field<ListView>(form, "listTexts");
+        ListView list = Get<ListView>(form, "listTexts");
         list.Items[1].Selected = true;
 
-        Assert.Equal("30", Field<Label>(form, "labelTextAngle").Text);
-        TextBox textNew = Field<TextBox>(form, "textNewText");
+        Assert.Equal("30", Get<Label>(form, "labelTextAngle").Text);
+        TextBox textNew = Get<TextBox>(form, "textNewText");
         Assert.Equal("Sector 2", textNew.Text);
         // the sample stands in the middle of the ring, at the middle angle of sector 2
-        Point ptCenter = Field<Point>(form, "ptCenter_Sketch");
-        int nIn = Field<int>(form, "nInRadius_Sketch"), nOut = Field<int>(form, "nOutRadius_Sketch");
+        Point ptCenter = Get<Point>(form, "ptCenter_Sketch");
+        int nIn = Get<int>(form, "nInRadius_Sketch"), nOut = Get<int>(form, "nOutRadius_Sketch");
         double fMiddle = ring.StartingAngles[1] + ring.SweepingAngles[1] / 2;
-        AssertNear(Auxi_Geometry.EllipseBorder(ptCenter, (nIn + nOut) / 2, (nIn + nOut) / 2, fMiddle, 1), Field<Point[]>(form, "ptSample")[4], 2);
+        AssertNear(Auxi_Geometry.EllipseBorder(ptCenter, (nIn + nOut) / 2, (nIn + nOut) / 2, fMiddle, 1), Get<Point[]>(form, "ptSample")[4], 2);
 
         textNew.Text = "North ";
         Call(form, "KeyPress_textNewText", textNew, new KeyPressEventArgs('\r'));
@@ -110,13 +94,13 @@ public class RingParamsTests
     {
         Ring ring = NewRing();
         Form_RingParams form = Open(ring);
-        Field<ComboBox>(form, "comboTextsView").SelectedIndex = 4;
+        Get<ComboBox>(form, "comboTextsView").SelectedIndex = 4;
         Assert.Equal(RoundPlotTextView.tvTextPercent, ring.TextsView);
-        Field<CheckBox>(form, "checkTextsView").Checked = false;
+        Get<CheckBox>(form, "checkTextsView").Checked = false;
         Assert.False(ring.ShowTexts);
-        Field<CheckBox>(form, "checkFixedTextsAngles").Checked = false;
+        Get<CheckBox>(form, "checkFixedTextsAngles").Checked = false;
         Assert.False(ring.FixedAngleTexts);
-        Field<CheckBox>(form, "checkBorders").Checked = false;
+        Get<CheckBox>(form, "checkBorders").Checked = false;
         Assert.False(ring.ShowBorders);
 
         PickFont(new Font("Arial", 20));
@@ -130,12 +114,12 @@ public class RingParamsTests
         Assert.Equal(Color.FromArgb(40, 50, 60), ring.BorderColor);
 
         nChanged = 0;
-        CheckBox checkOrder = Field<CheckBox>(form, "checkValuesInOrder");
+        CheckBox checkOrder = Get<CheckBox>(form, "checkValuesInOrder");
         checkOrder.Checked = true;
         Assert.Equal(new double[] { 40, 25, 15, 10 }, ring.Values);
         Assert.Equal(new string[] { "Sector 2", "Sector 3", "Sector 4", "Sector 1" }, ring.Texts);
         Assert.Equal(Color.Gold, ring.Colors[0]);
-        Assert.Equal("40", Field<List<ColorRect>>(form, "crSample")[0].Text);
+        Assert.Equal("40", Get<List<ColorRect>>(form, "crSample")[0].Text);
         Assert.False(checkOrder.Enabled);
         Assert.Equal(1, nChanged);
         form.Close();
@@ -148,13 +132,13 @@ public class RingParamsTests
         ring.ShowTitle = true;
         ring.Title.Text = "Title";
         Form_RingParams form = Open(ring);
-        Panel panel = Field<Panel>(form, "panelSketch");
+        Panel panel = Get<Panel>(form, "panelSketch");
         panel.Refresh();
-        Field<ListView>(form, "listTexts").Items[0].Selected = true;
-        Point ptCenter = Field<Point>(form, "ptCenter_Sketch");
-        int nOut = Field<int>(form, "nOutRadius_Sketch");
+        Get<ListView>(form, "listTexts").Items[0].Selected = true;
+        Point ptCenter = Get<Point>(form, "ptCenter_Sketch");
+        int nOut = Get<int>(form, "nOutRadius_Sketch");
 
-        Point ptText = Field<Point[]>(form, "ptSample")[4];
+        Point ptText = Get<Point[]>(form, "ptSample")[4];
         Call(form, "MouseDown_panelSketch", panel, Mouse(MouseButtons.Left, ptText));
         Call(form, "MouseMove_panelSketch", panel, Mouse(MouseButtons.Left, new Point(ptCenter.X + 5, ptCenter.Y)));
         Assert.Equal(PosToRing.Inside, ring.GetTextPositioning(0));
@@ -165,12 +149,12 @@ public class RingParamsTests
 
         // right drag from the right of the text up above it turns the text by 90 degrees
         panel.Refresh();
-        ptText = Field<Point[]>(form, "ptSample")[4];
+        ptText = Get<Point[]>(form, "ptSample")[4];
         Call(form, "MouseDown_panelSketch", panel, Mouse(MouseButtons.Right, new Point(ptText.X + 40, ptText.Y)));
         Call(form, "MouseMove_panelSketch", panel, Mouse(MouseButtons.Right, new Point(ptText.X, ptText.Y - 40)));
         Call(form, "MouseUp_panelSketch", panel, Mouse(MouseButtons.Right, Point.Empty));
         Assert.Equal(90, ring.TextAngle(0));
-        Assert.Equal("90", Field<Label>(form, "labelTextAngle").Text);
+        Assert.Equal("90", Get<Label>(form, "labelTextAngle").Text);
 
         Call(form, "Click_btnUseAsDefault", null, EventArgs.Empty);
         Assert.All(Enumerable.Range(0, 4), i =>
@@ -181,7 +165,7 @@ public class RingParamsTests
         });
 
         panel.Refresh();
-        Call(form, "MouseDown_panelSketch", panel, Mouse(MouseButtons.Left, Field<Point>(form, "ptTitleMark")));
+        Call(form, "MouseDown_panelSketch", panel, Mouse(MouseButtons.Left, Get<Point>(form, "ptTitleMark")));
         Call(form, "MouseMove_panelSketch", panel, Mouse(MouseButtons.Left, new Point(ptCenter.X - 10, ptCenter.Y)));
         Call(form, "MouseUp_panelSketch", panel, Mouse(MouseButtons.Left, Point.Empty));
         Assert.Equal(PosToRing.Inside, ring.TitlePositionType);
@@ -194,8 +178,8 @@ public class RingParamsTests
     {
         Ring ring = NewRing();
         Form_RingParams form = Open(ring);
-        Panel panel = Field<Panel>(form, "panelColors");
-        ColorRect crFirst = Field<List<ColorRect>>(form, "crSample")[0];
+        Panel panel = Get<Panel>(form, "panelColors");
+        ColorRect crFirst = Get<List<ColorRect>>(form, "crSample")[0];
         Point pt = new Point(5, crFirst.Y + 5);
 
         // samples stand 30 px apart: 65 px down puts the first one between the third and the fourth
@@ -209,7 +193,7 @@ public class RingParamsTests
         Point ptOnRing = Auxi_Geometry.EllipseBorder(new Point(200, 200), 75, 75, fAngle, 1);
         Assert.Equal(Color.Red.ToArgb(), bmpOwner.GetPixel(ptOnRing.X, ptOnRing.Y).ToArgb());
 
-        ColorRect crSecond = Field<List<ColorRect>>(form, "crSample")[1];
+        ColorRect crSecond = Get<List<ColorRect>>(form, "crSample")[1];
         PickColor(Color.FromArgb(1, 2, 3));
         Call(form, "MouseDoubleClick_panelCollors", panel, Mouse(MouseButtons.Left, new Point(5, crSecond.Y + 5), 2));
         Assert.Equal(Color.FromArgb(1, 2, 3), ring.Colors[1]);
@@ -224,11 +208,11 @@ public class RingParamsTests
     {
         Ring ring = NewRing();
         Form_RingParams form = Open(ring);
-        Field<CheckBox>(form, "checkTitle").Checked = true;
+        Get<CheckBox>(form, "checkTitle").Checked = true;
         Assert.True(ring.ShowTitle);
-        Field<TextBox>(form, "textTitle").Text = "Sales";
+        Get<TextBox>(form, "textTitle").Text = "Sales";
         Assert.Equal("Sales", ring.Title.Text);
-        Field<NumericUpDown>(form, "numericTitleAngle").Value = -45;
+        Get<NumericUpDown>(form, "numericTitleAngle").Value = -45;
         Assert.Equal(-45, ring.Title.Angle);
         PickColor(Color.FromArgb(7, 8, 9));
         Call(form, "Click_btnTitleClr", null, EventArgs.Empty);
@@ -245,7 +229,7 @@ public class RingParamsTests
     {
         Ring ring = NewRing();
         Form_RingParams form = Open(ring);
-        TextBox textRadius = Field<TextBox>(form, "positiveMinInRadius");
+        TextBox textRadius = Get<TextBox>(form, "positiveMinInRadius");
         textRadius.Text = "7";
         textRadius.Text = "70";
         Assert.Equal(70, ring.InnerRadius);
@@ -258,7 +242,7 @@ public class RingParamsTests
         Assert.Equal("30", textRadius.Text);
         Assert.Equal(30, ring.MinimumInsideRadius);
         Assert.Equal(70, ring.InnerRadius);
-        Field<TextBox>(form, "positiveMinRingWidth").Text = "60";
+        Get<TextBox>(form, "positiveMinRingWidth").Text = "60";
         Assert.Equal(60, ring.Width);
         Assert.Equal(70, ring.InnerRadius);
 
@@ -288,7 +272,7 @@ public class RingParamsTests
     {
         Ring ring = new Ring(new Point(200, 200), 50, 100, new double[] { 3, 2, 1 });
         Form_RingParams form = Open(ring);
-        CheckBox checkOrder = Field<CheckBox>(form, "checkValuesInOrder");
+        CheckBox checkOrder = Get<CheckBox>(form, "checkValuesInOrder");
         Assert.True(checkOrder.Checked);
         Assert.False(checkOrder.Enabled);
         Assert.Equal(new double[] { 3, 2, 1 }, ring.Values);

@@ -8,12 +8,13 @@ using MoveGraphLibrary;
 using Test_MoveGraphLibrary;
 using Xunit;
 
+using static MoveGraphLibrary.Tests.Hidden;
+
 namespace MoveGraphLibrary.Tests
 {
 // Form_RingSets driven as a user drives it: its mouse handlers and menu clicks, called by reflection
 public class RingSetsTests
 {
-    private const BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
     private static string strKey = Form_Main.strRegKey + "Form_RingSets";
 
     private static Form_RingSets Open(bool bClearRegistry)
@@ -24,18 +25,13 @@ public class RingSetsTests
         Application.DoEvents();
         return (form);
     }
-    private static T Get<T>(object obj, string name) => (T) obj.GetType().GetField(name, flags).GetValue(obj);
-    private static void Call(object obj, string name, params object[] args) => obj.GetType().GetMethod(name, flags | BindingFlags.DeclaredOnly).Invoke(obj, args);
     private static void Click(Form_RingSets form, string handler) => Call(form, handler, form, EventArgs.Empty);
-    private static void Mouse(Form_RingSets form, string handler, MouseButtons mb, Point pt) => Call(form, handler, form, new MouseEventArgs(mb, 1, pt.X, pt.Y, 0));
     private static void Drag(Form_RingSets form, MouseButtons mb, Point from, Point to)
     {
-        Mouse(form, "OnMouseDown", mb, from);
-        Mouse(form, "OnMouseMove", mb, to);
-        Mouse(form, "OnMouseUp", mb, to);
+        Hidden.Drag(form, mb, from, to);
         if (form.ContextMenuStrip != null) form.ContextMenuStrip.Close();
     }
-    private static int Radius(RingArea ring, string name) => (int) typeof(RingArea).GetProperty(name, flags).GetValue(ring);
+    private static int Radius(RingArea ring, string name) => Get<int>(ring, name);
     private static int Width(RingArea ring) => Radius(ring, "OuterRadius") - Radius(ring, "InnerRadius");
     private static List<RingSet> Sets(Form_RingSets form) => Get<List<RingSet>>(form, "ringsets");
     private static Point At(RingSet rs, int dx, int dy) => new Point(rs.Center.X + dx, rs.Center.Y + dy);
@@ -178,7 +174,7 @@ public class RingSetsTests
         Assert.Equal(2, rs.Rings.Count);
         Click(form, "Click_miRingSetOnWhite");
         // the picture that goes into the clipboard: rings only, or with the comments outside them
-        MethodInfo picture = typeof(RingSet).GetMethod("Picture", flags);
+        MethodInfo picture = typeof(RingSet).GetMethod("Picture", Any);
         Bitmap bmpRings = (Bitmap) picture.Invoke(rs, new object[] { CopyPart.cpRings, Color.White });
         Bitmap bmpSet = (Bitmap) picture.Invoke(rs, new object[] { CopyPart.cpRingSet, Color.White });
         Assert.Equal(2 * rs.OuterMostRadius + 3, bmpRings.Width);
