@@ -5,32 +5,17 @@ using System.Windows.Forms;
 namespace MoveGraphLibrary
 {
 // A general comment of a RingSet: it moves with the set, and can be moved and rotated by itself
-public class CommentToRing : GraphicalObject
+public class CommentToRing : TextMR
 {
     private Form form;
-    private Point ptCenter;
-    private string strText;
-    private Font font;
-    private double fAngle;
-    private Color clr;
     private bool bVisible = true;
-    private bool bShowAngle = false;
 
     public CommentToRing(Form frm, Point center, string text, Font fnt, double angle, Color color)
+        : base(center, text, fnt, angle, color)
     {
         form = frm;
-        ptCenter = center;
-        strText = text;
-        font = fnt;
-        fAngle = angle;
-        clr = color;
     }
 
-    public Point Center
-    {
-        get { return (ptCenter); }
-        set { ptCenter = value; }
-    }
     public string Text
     {
         get { return (strText); }
@@ -40,13 +25,9 @@ public class CommentToRing : GraphicalObject
     {
         get { return (font); }
     }
-    public double Angle
-    {
-        get { return (fAngle); }
-    }
     public Color Color
     {
-        get { return (clr); }
+        get { return (clrText); }
     }
     public bool Visible
     {
@@ -54,42 +35,16 @@ public class CommentToRing : GraphicalObject
         set { bVisible = value; }
     }
 
-    internal Point[] Frame
+    internal override Point[] Frame
     {
         get { return (Auxi_Drawing.TextFrame(form, strText, font, fAngle, ptCenter)); }
     }
 
-    public override void DefineContour()
-    {
-        contour = new Contour(new ContourApex[] { new ContourApex(0, Frame, MovementFreedom.None, Cursors.SizeAll) }, false);
-    }
-
-    public override void Move(int cx, int cy)
-    {
-        ptCenter.X += cx;
-        ptCenter.Y += cy;
-    }
-
-    public override bool MoveContourPoint(int i, int cx, int cy, Point ptM, MouseButtons mb)
-    {
-        if (mb != MouseButtons.Right)
-        {
-            return (false);
-        }
-        fAngle = Auxi_Common.NormalizedAngle(fAngle + Auxi_Geometry.TurnAngle(ptCenter, ptM, cx, cy));
-        return (true);
-    }
-
-    public override void AngleLabel(bool bShow)
-    {
-        bShowAngle = bShow;
-    }
-
-    public void Draw(Graphics grfx)
+    public override void Draw(Graphics grfx)
     {
         if (bVisible)
         {
-            Auxi_Drawing.TextWithAngle(grfx, strText, font, fAngle, clr, ptCenter, bShowAngle);
+            base.Draw(grfx);
         }
     }
 
@@ -97,7 +52,7 @@ public class CommentToRing : GraphicalObject
     internal string[] ToStrings()
     {
         return (new string[] { "'" + strText, ptCenter.X.ToString(), ptCenter.Y.ToString(), Auxi_Convert.DblToStr(fAngle),
-                               clr.ToArgb().ToString(), font.Name, Auxi_Convert.DblToStr(font.SizeInPoints), ((int) font.Style).ToString(),
+                               clrText.ToArgb().ToString(), font.Name, Auxi_Convert.DblToStr(font.SizeInPoints), ((int) font.Style).ToString(),
                                bVisible.ToString() });
     }
 

@@ -7,12 +7,12 @@ namespace MoveGraphLibrary
 // A text that is moved by the left button and turned around its centre by the right one
 public class TextMR : GraphicalObject
 {
-    private Point ptCenter;
-    private string strText;
-    private Font font;
-    private double fAngle;
-    private Color clrText;
-    private bool bShowAngle = false;
+    protected Point ptCenter;
+    protected string strText;
+    protected Font font;
+    protected double fAngle;
+    protected Color clrText;
+    protected bool bShowAngle = false;
 
     public TextMR(Point center, string text, Font fnt, double angle, Color clr)
     {
@@ -34,7 +34,8 @@ public class TextMR : GraphicalObject
         get { return (fAngle); }
     }
 
-    private Point[] Corners
+    // the corners of the turned text
+    internal virtual Point[] Frame
     {
         get
         {
@@ -52,7 +53,7 @@ public class TextMR : GraphicalObject
 
     public override void DefineContour()
     {
-        contour = new Contour(new ContourApex[] { new ContourApex(0, Corners, MovementFreedom.None, Cursors.SizeAll) }, false);
+        contour = new Contour(new ContourApex[] { new ContourApex(0, Frame, MovementFreedom.None, Cursors.SizeAll) }, false);
     }
 
     public override void Move(int cx, int cy)
@@ -76,7 +77,7 @@ public class TextMR : GraphicalObject
         bShowAngle = bShow;
     }
 
-    public void Draw(Graphics grfx)
+    public virtual void Draw(Graphics grfx)
     {
         Auxi_Drawing.TextWithAngle(grfx, strText, font, fAngle, clrText, ptCenter, bShowAngle);
     }
