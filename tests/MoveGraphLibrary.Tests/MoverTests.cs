@@ -68,22 +68,28 @@ public class MoverTests
     }
 
     [Fact]
-    public void LeftDragMovesOrResizesByTheCaughtApex()
+    public void LeftDragMovesOrResizesByTheCaughtApexAndReleaseRedrawsTheForm()
     {
-        Mover mover = new Mover(new Form());
+        Form form = new Form();
+        form.Show();
+        Mover mover = new Mover(form);
         Square sq = new Square(new Rectangle(0, 0, 100, 100));
         mover.Add(sq);
 
         mover.Catch(new Point(50, 50), MouseButtons.Left);
         Assert.True(mover.Move(new Point(60, 70)));
         Assert.Equal(new Rectangle(10, 20, 100, 100), sq.rc);
+        bool bRedrawn = false;
+        form.Invalidated += (s, e) => bRedrawn = true;
         mover.Release();
+        Assert.True(bRedrawn);          // a plain click shows what it changed at once
 
         mover.Catch(new Point(114, 70), MouseButtons.Left);     // the mark beside the right side
         mover.Move(new Point(134, 90));
         Assert.Equal(new Rectangle(10, 20, 120, 100), sq.rc);
         mover.Release();
         Assert.False(mover.Move(new Point(0, 0)));
+        form.Close();
     }
 
     [Fact]

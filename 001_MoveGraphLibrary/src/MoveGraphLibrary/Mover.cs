@@ -166,14 +166,11 @@ public class Mover
             if (btnCaught == MouseButtons.Right)
             {
                 elems[iCaught].Moved.AngleLabel(false);
-                if (form != null)
-                {
-                    form.Invalidate();
-                }
             }
             if (form != null)
             {
                 form.Cursor = cursorBefore;
+                form.Invalidate();
             }
         }
         bCaught = false;
