@@ -251,6 +251,22 @@ public class RingSetsTests
     }
 
     [Fact]
+    public void TuningFormKeepsOneCheckForEachOfEqualSectorTexts()
+    {
+        Form_RingSets form = Open(true);
+        RingSet rs = Sets(form)[0];
+        Mouse(form, "OnMouseDoubleClick", MouseButtons.Left, At(rs, 65, 0));
+        CheckedListBox list = Get<CheckedListBox>(rs.ParamsForm, "listSectors");
+        List<CommentToRingSector> cmnts = rs.Rings[1].Comments;    // three sectors, all named "3"
+        Drag(form, MouseButtons.Right, cmnts[2].Center, cmnts[2].Center);
+        Click(form, "Click_miHideSectorComment");
+        Assert.Equal(new[] { true, true, false }, new[] { list.GetItemChecked(0), list.GetItemChecked(1), list.GetItemChecked(2) });
+        list.SetItemChecked(0, false);
+        Assert.Equal(new[] { false, true, false }, cmnts.ConvertAll(c => c.Visible));
+        form.Close();
+    }
+
+    [Fact]
     public void Job9_ClosingSavesAndReopeningRestores()
     {
         Form_RingSets form = Open(true);

@@ -60,8 +60,9 @@ public class Form_RingSetParams : Form
         listComments.Items.Clear();
         foreach (CommentToRing cmnt in ringset.Comments)
         {
-            listComments.Items.Add(cmnt.Text, cmnt.Visible);
+            listComments.Items.Add(cmnt, cmnt.Visible);
         }
+        listComments.Invalidate();
         listComments.SelectedIndex = Math.Min(iCmnt, listComments.Items.Count - 1);
         textComment.Text = (listComments.SelectedIndex >= 0) ? ringset.Comments[listComments.SelectedIndex].Text : "";
         bInitialControlsSet = true;
@@ -85,8 +86,9 @@ public class Form_RingSetParams : Form
             listSectors.Items.Clear();
             foreach (CommentToRingSector cmnt in ring.Comments)
             {
-                listSectors.Items.Add(cmnt.Text, cmnt.Visible);
+                listSectors.Items.Add(cmnt, cmnt.Visible);
             }
+            listSectors.Invalidate();
             listSectors.SelectedIndex = Math.Min(iSector, listSectors.Items.Count - 1);
             textSector.Text = (listSectors.SelectedIndex >= 0) ? ring.Comments[listSectors.SelectedIndex].Text : "";
         }
@@ -173,7 +175,7 @@ public class Form_RingSetParams : Form
         {
             ringset.Rings[CurrentRingNumber].Comments[i].Text = textSector.Text;
             bInitialControlsSet = false;
-            listSectors.Items[i] = textSector.Text;
+            listSectors.Items[i] = listSectors.Items[i];
             listSectors.SetItemChecked(i, ringset.Rings[CurrentRingNumber].Comments[i].Visible);
             bInitialControlsSet = true;
             RaiseChanged();
@@ -207,7 +209,7 @@ public class Form_RingSetParams : Form
         {
             ringset.Comments[i].Text = textComment.Text;
             bInitialControlsSet = false;
-            listComments.Items[i] = textComment.Text;
+            listComments.Items[i] = listComments.Items[i];
             listComments.SetItemChecked(i, ringset.Comments[i].Visible);
             bInitialControlsSet = true;
             RaiseChanged();
@@ -262,6 +264,7 @@ public class Form_RingSetParams : Form
         label.AutoSize = true;
         CheckedListBox list = new CheckedListBox();
         list.CheckOnClick = true;
+        list.DisplayMember = "Text";     // the rows hold the comments themselves: equal texts keep their own checks
         list.Bounds = new Rectangle(x, 124, 180, 200);
         text = new TextBox();
         text.Bounds = new Rectangle(x, 330, 180, 22);
