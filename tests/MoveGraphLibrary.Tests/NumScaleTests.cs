@@ -196,6 +196,30 @@ public class NumScaleTests
     }
 
     [Fact]
+    public void ImmutableParamsKeepTheirPartsAndLeaveTheRestToChange()
+    {
+        Font font = new Font("Microsoft Sans Serif", 14);
+        foreach (Immutable kept in new Immutable[] { Immutable.None, Immutable.ValuesFont, Immutable.NumbersPlacement, Immutable.Colours })
+        {
+            NumScale scale = HorScale();
+            scale.ImmutableParams = kept;
+            scale.TextsFont = font;
+            scale.SetRotationCenter(TextBasicPoint.SE, 3, 4);
+            scale.RotCenterXshift = 5;
+            scale.TextsAngle = 30;
+            scale.LineColor = Color.Red;
+            scale.TextsColor = Color.Red;
+            scale.LabelColor = Color.Red;
+            scale.DecPlaces = 2;
+            Assert.Equal(kept != Immutable.ValuesFont, scale.TextsFont == font);
+            Assert.Equal(kept != Immutable.NumbersPlacement,
+                         scale.RotationCenter == TextBasicPoint.SE && scale.RotCenterXshift == 5 && scale.RotCenterYshift == 4 && scale.TextsAngle == 30);
+            Assert.Equal(kept != Immutable.Colours, scale.LineColor == Color.Red && scale.TextsColor == Color.Red && scale.LabelColor == Color.Red);
+            Assert.Equal(2, scale.DecPlaces);
+        }
+    }
+
+    [Fact]
     public void LogoButtonOpensTheAboutBox()
     {
         NumScale scale = HorScale();

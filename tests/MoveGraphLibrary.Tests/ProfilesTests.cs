@@ -154,6 +154,7 @@ public class ProfilesTests
         Call(form, "Click_miFlipScale", form, EventArgs.Empty);
         Assert.Equal(area.MainArea.Area.Right + 16, area.VerScales[0].PointLT.X);
         Assert.Equal(Side.W, area.VerScales[0].TicksSide);
+        Assert.Equal(TextBasicPoint.W, area.VerScales[0].RotationCenter);    // its numbers stay outside, though their placement is immutable
 
         area.ParametersDialog(form, null, null);
         CheckBox checkVer = Get<List<CheckBox>>(area.ParamsForm, "checks")[1];

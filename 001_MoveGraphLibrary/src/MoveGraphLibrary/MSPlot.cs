@@ -212,7 +212,7 @@ public class MSPlot : GraphicalObject
         scale.Move(0, rc.Top + rc.Bottom - 2 * scale.PointLT.Y);
         scale.FlipTicks();
         int ib = (int) scale.RotationCenter;
-        scale.SetRotationCenter((TextBasicPoint) ((2 - ib / 3) * 3 + ib % 3), scale.RotCenterXshift, -scale.RotCenterYshift);
+        scale.PlaceNumbers((TextBasicPoint) ((2 - ib / 3) * 3 + ib % 3), scale.RotCenterXshift, -scale.RotCenterYshift);
         scale.LabelSideShift = -scale.LabelSideShift;
     }
     public void FlipVerScale(int iScale)
@@ -222,7 +222,7 @@ public class MSPlot : GraphicalObject
         scale.Move(rc.Left + rc.Right - 2 * scale.PointLT.X, 0);
         scale.FlipTicks();
         int ib = (int) scale.RotationCenter;
-        scale.SetRotationCenter((TextBasicPoint) (ib / 3 * 3 + 2 - ib % 3), -scale.RotCenterXshift, scale.RotCenterYshift);
+        scale.PlaceNumbers((TextBasicPoint) (ib / 3 * 3 + 2 - ib % 3), -scale.RotCenterXshift, scale.RotCenterYshift);
         scale.LabelSideShift = -scale.LabelSideShift;
     }
 

@@ -300,7 +300,7 @@ public class NumScale : GraphicalObject
     public Color LineColor
     {
         get { return (clrLine); }
-        set { clrLine = value; }
+        set { if (!immutable.HasFlag(Immutable.Colours)) clrLine = value; }
     }
 
     //------------------------------------------ numbers
@@ -354,19 +354,19 @@ public class NumScale : GraphicalObject
         get { return (nTextsAngle); }
         set
         {
-            nTextsAngle = value;
+            if (!immutable.HasFlag(Immutable.NumbersPlacement)) nTextsAngle = value;
             Auxi_Common.ChangeAngle(ref nTextsAngle, 0);
         }
     }
     public Font TextsFont
     {
         get { return (fontTexts); }
-        set { fontTexts = value; }
+        set { if (!immutable.HasFlag(Immutable.ValuesFont)) fontTexts = value; }
     }
     public Color TextsColor
     {
         get { return (clrTexts); }
-        set { clrTexts = value; }
+        set { if (!immutable.HasFlag(Immutable.Colours)) clrTexts = value; }
     }
     public TextBasicPoint RotationCenter
     {
@@ -375,14 +375,22 @@ public class NumScale : GraphicalObject
     public int RotCenterXshift
     {
         get { return (nRotCenterXshift); }
-        set { nRotCenterXshift = value; }
+        set { if (!immutable.HasFlag(Immutable.NumbersPlacement)) nRotCenterXshift = value; }
     }
     public int RotCenterYshift
     {
         get { return (nRotCenterYshift); }
-        set { nRotCenterYshift = value; }
+        set { if (!immutable.HasFlag(Immutable.NumbersPlacement)) nRotCenterYshift = value; }
     }
     public void SetRotationCenter(TextBasicPoint basic, int cx, int cy)
+    {
+        if (!immutable.HasFlag(Immutable.NumbersPlacement))
+        {
+            PlaceNumbers(basic, cx, cy);
+        }
+    }
+    // the plot that turns the scale over keeps its numbers outside, whatever ImmutableParams says
+    internal void PlaceNumbers(TextBasicPoint basic, int cx, int cy)
     {
         rotCenter = basic;
         nRotCenterXshift = cx;
@@ -412,7 +420,7 @@ public class NumScale : GraphicalObject
     public Color LabelColor
     {
         get { return (clrLabel); }
-        set { clrLabel = value; }
+        set { if (!immutable.HasFlag(Immutable.Colours)) clrLabel = value; }
     }
     public LabelPositioning LabelPositioning
     {
