@@ -547,7 +547,7 @@ namespace MoveGraphLibrary
 
         public bool SetValues(int sets, double[] vals)
         {
-            if (0 < sets && vals != null && sets < vals.Length)
+            if (0 < sets && vals != null && sets <= vals.Length)
             {
                 this.nSets = sets;
                 this.fVal = vals;
@@ -689,8 +689,8 @@ namespace MoveGraphLibrary
             bShowNumScale = src.ShowNumScale;
             bShowTitle = src.ShowTitle;
 
-            this.SpaceToTextScale = src.SpaceToTextScale;
-            this.SpaceToNumScale = src.SpaceToNumScale;
+            this.nSpaceToTextScale = src.SpaceToTextScale;
+            this.nSpaceToNumScale = src.SpaceToNumScale;
 
             this.fAnchorTitleXcoef = src.AnchorTitleXcoef;
             this.fAnchorTitleYcoef = src.AnchorTitleYcoef;
@@ -1017,8 +1017,10 @@ namespace MoveGraphLibrary
                 grfx.DrawImage(bmFull, 0, 0, rcRdct, GraphicsUnit.Pixel);
                 grfx.Dispose();
                 grfxFull.Dispose();
+                bmFull.Dispose();
                 Clipboard.Clear();
                 Clipboard.SetDataObject(bm, copy: true);
+                bm.Dispose();
             }
         }
 
@@ -1119,6 +1121,10 @@ namespace MoveGraphLibrary
             Point pL1, pL2;
 
             string[] sz1 = (string[]) regkey.GetValue(nameFullBarChart + strAdd);
+            if (sz1 == null || sz1.Length < 22)     // nothing saved: a chart with the sides, texts and values that Copy starts from
+                sz1 = new string[] { "0", "0", "300", "200", ((int)Side.S).ToString(), ((int)Side.W).ToString(), "3",
+                                     "10", "0", "5", "True", "True", "True", "0", "0", fAnchorTitleXcoef.ToString(),
+                                     fAnchorTitleYcoef.ToString(), "0", fColoredPart.ToString(), "0", "0", "3" };
             if (sz1 != null && sz1.Length >= 22)
             {
                 rcMain = new Rectangle(Convert.ToInt32(sz1[0]), Convert.ToInt32(sz1[1]),
