@@ -736,16 +736,17 @@ namespace MoveGraphLibrary
                     ptAnchor = pts[i] + new Size(cxAnchorToRotCenter, cyAnchorToRotCenter);
                     rcAdd = Auxi_Drawing.RotatedText(grfx, texts[i], fontTexts, angleTexts, clrTexts,
                                                      ptAnchor, rotCenter);
-                    rc = Rectangle.Union(rc, rcAdd);
+                    rc = rc.IsEmpty ? rcAdd : Rectangle.Union(rc, rcAdd);
                 }
             }
             if (!String.IsNullOrEmpty(Label))
             {
                 Rectangle rcLabel;
                 lnLabel.Draw(grfx, pt_LT, pt_RB, out rcLabel);
-                rc = Rectangle.Union(rc, rcLabel);
+                rc = rc.IsEmpty ? rcLabel : Rectangle.Union(rc, rcLabel);
             }
             rcFrame = rc;
+            pen.Dispose();
         }
 
         public void ParametersDialog(Form formOwner, OnParamForm onChanged, OnParamForm onClosed, String strTitle)
@@ -797,7 +798,7 @@ namespace MoveGraphLibrary
                                 texts, RegistryValueKind.MultiString);
             else
                 regkey.SetValue(nameTextsTxsc + strAdd,
-                                new string[2] { "No", "texts" }, RegistryValueKind.MultiString);
+                                new string[0], RegistryValueKind.MultiString);
 
             // label part:
             lnLabel.IntoRegistry(regkey, nameLabelTxsc + strAdd);
