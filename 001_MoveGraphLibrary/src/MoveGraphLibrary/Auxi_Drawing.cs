@@ -92,6 +92,7 @@ public static class Auxi_Drawing
         grfx.SetClip(rc);
         grfx.DrawLines(pen, pts);
         grfx.Clip = clip;
+        clip.Dispose();
     }
 
     // the 5 line styles from Solid to DashDotDot in rows (Hor) or columns (Ver); the selected one on white

@@ -62,6 +62,7 @@ public class ColorRect : GraphicalObject
             {
                 grfx.DrawString(strText, fontText, brush, rc, sf);
             }
+            sf.Dispose();
         }
     }
 

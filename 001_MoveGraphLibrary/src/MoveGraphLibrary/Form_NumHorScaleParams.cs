@@ -862,6 +862,8 @@ public class Form_NumHorScaleParams : Form
         Pen penBounds = new Pen(clrAuxi);
         penBounds.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
         graph.DrawPolygon(penBounds, ptSampleFrame);
+        pen.Dispose();
+        penBounds.Dispose();
 
         Auxi_Drawing.TransformedText(graph, strSample, ptSample[0],
             fontSample, scale.TextsAngle, Color.Black);
@@ -1338,6 +1340,7 @@ public class Form_NumHorScaleParams : Form
                 g(this, new EventArgs());
             }
         }
+        dialog.Dispose();
     }
 
     private void Click_FlipTicks(object sender, EventArgs e)
@@ -1456,6 +1459,7 @@ public class Form_NumHorScaleParams : Form
                 g(this, new EventArgs());
             }
         }
+        dialog.Dispose();
     }
 
     private void Click_btnLabelFont(object sender, EventArgs e)
@@ -1473,6 +1477,7 @@ public class Form_NumHorScaleParams : Form
                 g(this, new EventArgs());
             }
         }
+        dialog.Dispose();
     }
 
     private void Click_btnNumsClr(object sender, EventArgs e)
@@ -1490,6 +1495,7 @@ public class Form_NumHorScaleParams : Form
                 g(this, new EventArgs());
             }
         }
+        dialog.Dispose();
     }
 
     private void Click_LabelClr(object sender, EventArgs e)
@@ -1507,6 +1513,7 @@ public class Form_NumHorScaleParams : Form
                 g(this, new EventArgs());
             }
         }
+        dialog.Dispose();
     }
 
     private void OnPaint_panelPosComments(object sender, PaintEventArgs e)
@@ -1518,6 +1525,7 @@ public class Form_NumHorScaleParams : Form
             graph.DrawString(strCmnts[nLn], this.Font,
                 brush, 0, nLn * cyShiftComments);
         }
+        brush.Dispose();
     }
 
     // Label property section:
@@ -1556,6 +1564,7 @@ public class Form_NumHorScaleParams : Form
     {
         Form_AboutLibrary formAbout = new Form_AboutLibrary();
         formAbout.ShowDialog();
+        formAbout.Dispose();
     }
 }
 }

@@ -522,6 +522,8 @@ namespace MoveGraphLibrary
 				gpath.AddArc(rectOut, fStart + fSweep, -fSweep);
 				g.FillPath(brush, gpath);
 				gpath.Reset();
+				gpath.Dispose();
+				brush.Dispose();
 			}
 
 			// sketch borders:
@@ -536,6 +538,7 @@ namespace MoveGraphLibrary
 				p2 = Auxi_Geometry.EllipseBorder(rectOut, -fStart, 1);
 				g.DrawLine(pen, p1, p2);
 			}
+			pen.Dispose();
 
 			// selected text sketching position:
 			// guiding text:
@@ -552,6 +555,7 @@ namespace MoveGraphLibrary
 				Pen pn = new Pen(clrAuxi);
 				pn.DashStyle = DashStyle.Dash;
 				g.DrawPolygon(pn, ptSampleFrame);
+				pn.Dispose();
 			}
 
 			// title`s locator:
@@ -1037,6 +1041,7 @@ namespace MoveGraphLibrary
 		{
 			Form_AboutLibrary fd = new Form_AboutLibrary();
 			fd.ShowDialog();
+			fd.Dispose();
 		}
 		
 		// minimum radius:

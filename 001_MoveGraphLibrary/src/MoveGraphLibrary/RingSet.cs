@@ -282,7 +282,10 @@ public class RingSet : GraphicalObject
     // cpRings: the rings only; cpRingSet: the rings with their visible comments
     public void IntoClipboard(CopyPart part, Color back)
     {
-        Clipboard.SetDataObject(Picture(part, back), true);
+        using (Bitmap bmp = Picture(part, back))
+        {
+            Clipboard.SetDataObject(bmp, true);
+        }
     }
 
     private Bitmap Picture(CopyPart part, Color back)

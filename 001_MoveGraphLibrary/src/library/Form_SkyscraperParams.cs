@@ -682,6 +682,8 @@ namespace MoveGraphLibrary
    Pen penScale= new Pen( Color.Blue, 3 );
    g.DrawLine( penScale, ptDens_Begin_L, ptDensMark_L );
    g.DrawLine( penScale, ptDens_Begin_R, ptDensMark_R );
+   penArea.Dispose();
+   penScale.Dispose();
 
    Auxi_Drawing.FillEllipse( g, Color.Red, ptDensMark_L, nClrMarkRadius );
    Auxi_Drawing.FillEllipse( g, Color.Red, ptDensMark_R, nClrMarkRadius );
@@ -1108,11 +1110,11 @@ namespace MoveGraphLibrary
              ptAnchor_L.Y - Convert.ToInt32(len1 * Math.Tan(fYAngle)) );
     Point ptLeft= new Point( ptAnchor_L.X + len1, 
                   ptAnchor_L.Y + Convert.ToInt32(len1 * Math.Tan(fYAngle)) );
-    g.DrawLine( new Pen( Color.LightGray ), ptRight, ptLeft );
+    g.DrawLine( Pens.LightGray, ptRight, ptLeft );
 
     ptRight= new Point( ptAnchor_L.X - Convert.ToInt32(len2 * Math.Cos(fXAngle)), 
              ptAnchor_L.Y + Convert.ToInt32(len2 * Math.Sin(fXAngle)) );
-    g.DrawLine( new Pen( Color.LightGray ), ptRight, ptAnchor_L );
+    g.DrawLine( Pens.LightGray, ptRight, ptAnchor_L );
 
     Auxi_Drawing.FillEllipse( g, Color.Blue, ptAnchor_L, 2 );
 
@@ -1120,6 +1122,7 @@ namespace MoveGraphLibrary
     Pen penAuxi= new Pen( clrAuxi );
     penAuxi.DashStyle= DashStyle.Dash;
     g.DrawPolygon( penAuxi, ptSampleFrame_L );
+    penAuxi.Dispose();
 
     int angleText= skyScraper.ParallelAxis_Left ? xyzSrc.XAxisAngle : skyScraper.TextsAngle_Left;
     Auxi_Drawing.TransformedText( g, strSample, ptSample_L[0], fontSample, angleText, Color.Black );
@@ -1264,11 +1267,11 @@ namespace MoveGraphLibrary
              ptAnchor_R.Y + Convert.ToInt32(len1 * Math.Tan(fXAngle)) );
     Point ptLeft= new Point( ptAnchor_R.X + len1, 
              ptAnchor_R.Y - Convert.ToInt32(len1 * Math.Tan(fXAngle)) );
-    g.DrawLine( new Pen( Color.LightGray ), ptRight, ptLeft );
+    g.DrawLine( Pens.LightGray, ptRight, ptLeft );
 
     ptRight= new Point( ptAnchor_R.X + Convert.ToInt32(len2 * Math.Cos(fYAngle)), 
              ptAnchor_R.Y + Convert.ToInt32(len2 * Math.Sin(fYAngle)) );
-    g.DrawLine( new Pen( Color.LightGray ), ptRight, ptAnchor_R );
+    g.DrawLine( Pens.LightGray, ptRight, ptAnchor_R );
 
     Auxi_Drawing.FillEllipse( g, Color.Blue, ptAnchor_R, 2 );
 
@@ -1276,6 +1279,7 @@ namespace MoveGraphLibrary
     Pen penAuxi= new Pen( clrAuxi );
     penAuxi.DashStyle= DashStyle.Dash;
     g.DrawPolygon( penAuxi, ptSampleFrame_R );
+    penAuxi.Dispose();
 
     int angleText= skyScraper.ParallelAxis_Right ? -xyzSrc.YAxisAngle : skyScraper.TextsAngle_Right;
     Auxi_Drawing.TransformedText( g, strSample, ptSample_R[0], fontSample, angleText, Color.Black );
@@ -1304,6 +1308,7 @@ namespace MoveGraphLibrary
   {
    Form_AboutLibrary aboutLib= new Form_AboutLibrary();
    aboutLib.ShowDialog();
+   aboutLib.Dispose();
   }
 
 

@@ -124,8 +124,10 @@ namespace MoveGraphLibrary
                 StringFormat sf = new StringFormat();
                 sf.Alignment = StringAlignment.Center;
                 sf.LineAlignment = StringAlignment.Center;
-                g.DrawString(str, Font, new SolidBrush(Color.Black), rText, sf);
+                g.DrawString(str, Font, Brushes.Black, rText, sf);
+                sf.Dispose();
             }
+            pb.Dispose();
         }
 
         void MouseDown_panelWidth(object sender, System.Windows.Forms.MouseEventArgs e) 
