@@ -121,7 +121,10 @@ public partial class Form_Profiles : Form
     private void OnPaint(object sender, PaintEventArgs e)
     {
         Graphics graph = e.Graphics;
-        graph.DrawRectangle(new Pen(Auxi_Colours.FrameColor), profile[0].Area);
+        using (Pen pen = new Pen(Auxi_Colours.FrameColor))
+        {
+            graph.DrawRectangle(pen, profile[0].Area);
+        }
         profile[0].Draw(graph);
         area.Draw(graph);
         profile[1].Draw(graph);

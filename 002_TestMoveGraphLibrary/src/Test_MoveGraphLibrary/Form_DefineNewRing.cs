@@ -141,6 +141,7 @@ public class Form_DefineNewRing : Form
         {
             btn.BackColor = dlg.Color;
         }
+        dlg.Dispose();
     }
 }
 }

@@ -586,8 +586,10 @@ namespace Test_MoveGraphLibrary
             graphPix.Clear(back);
             for( int i = ringsets.Count - 1; i >= 0; --i )
                 ringsets[i].Draw(graphPix);
+            graphPix.Dispose();
             Clipboard.Clear();
             Clipboard.SetDataObject(canvas, true);
+            canvas.Dispose();
         }
 
         /*****************************************************/
