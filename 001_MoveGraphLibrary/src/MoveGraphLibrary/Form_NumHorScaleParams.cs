@@ -28,17 +28,7 @@ public class Form_NumHorScaleParams : Form
     private bool bCaughtSample;
 
     private MovingText movingtext;
-    private EventHandler g;
-    public event EventHandler Changed
-    {
-        [System.Runtime.CompilerServices.MethodImpl(
-             System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        add { g += value; }
-
-        [System.Runtime.CompilerServices.MethodImpl(
-           System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        remove { g -= value; }
-    }
+    public event EventHandler Changed;
 
     private Point ptLabel;
     private String strLabel = "Label";
@@ -920,9 +910,9 @@ public class Form_NumHorScaleParams : Form
                 sizeMouseToPoint = new Size(
                     ptLabel.X - mea.X,
                     ptLabel.Y - mea.Y);
-                if(g != null)
+                if(Changed != null)
                 {
-                    g(this, new EventArgs());
+                    Changed(this, new EventArgs());
                 }
                 panelPositions.Invalidate();
 
@@ -949,9 +939,9 @@ public class Form_NumHorScaleParams : Form
                         ptSample[i].X - ptAnchor.X,
                         ptSample[i].Y - ptAnchor.Y);
                     SetEllipseColors();
-                    if (g != null)
+                    if (Changed != null)
                     {
-                        g(this, new EventArgs());
+                        Changed(this, new EventArgs());
                     }
                     panelPositions.Invalidate();
 
@@ -977,15 +967,15 @@ public class Form_NumHorScaleParams : Form
                     bCaughtSample = true;
                     movingtext = MovingText.Circular;
                     // Initial text angle in radians:
-                    double fAngleText = 3.141592653589793 * 
+                    double fAngleText = Math.PI * 
                         scale.TextsAngle / 180.0;
                     // Initial mouse polar angle relatively to the rotation center:
                     double fAngleMouse = -Math.Atan2(
                         mea.Y - ptRotCenterSample.Y, mea.X - ptRotCenterSample.X);
                     fAngleCompensation = fAngleMouse - fAngleText;
-                    if (g != null)
+                    if (Changed != null)
                     {
-                        g(this, new EventArgs());
+                        Changed(this, new EventArgs());
                     }
                     panelPositions.Invalidate();
 
@@ -1052,9 +1042,9 @@ public class Form_NumHorScaleParams : Form
                 }
                 scale.RotCenterXshift = ptSample[nRotationCenter].X - ptAnchor.X;
                 scale.RotCenterYshift = ptSample[nRotationCenter].Y - ptAnchor.Y;
-                if (g != null)
+                if (Changed != null)
                 {
-                    g(this, new EventArgs());
+                    Changed(this, new EventArgs());
                 }
                 panelPositions.Invalidate();
                 sizeMouseToPoint = new Size(
@@ -1082,9 +1072,9 @@ public class Form_NumHorScaleParams : Form
                     scale.TextsAngle, ptRotatingSample,
                     scale.RotationCenter);
                 labelNumAngle.Text = scale.TextsAngle.ToString();
-                if (g != null)
+                if (Changed != null)
                 {
-                    g(this, new EventArgs());
+                    Changed(this, new EventArgs());
                 }
                 panelPositions.Invalidate();
                 break;
@@ -1111,9 +1101,9 @@ public class Form_NumHorScaleParams : Form
             }
 
             scale.LabelSideShift = ptLabel.Y - ptLT_line.Y;
-            if (g != null)
+            if (Changed != null)
             {
-                g(this, new EventArgs());
+                Changed(this, new EventArgs());
             }
             panelPositions.Invalidate();
 
@@ -1133,9 +1123,9 @@ public class Form_NumHorScaleParams : Form
                 String.Format("{0:D}", scale.DecPlaces) + "}";
             textStep.Text = String.Format(strRepr, scale.GridStep);
         }
-        if (g != null)
+        if (Changed != null)
         {
-            g(this, new EventArgs());
+            Changed(this, new EventArgs());
         }
     }
 
@@ -1147,9 +1137,9 @@ public class Form_NumHorScaleParams : Form
                   String.Format("{0:D}", scale.DecPlaces) + "}";
             textLT.Text = String.Format(strRepr, scale.ValueLT);
             textRB.Text = String.Format(strRepr, scale.ValueRB);
-            if (g != null)
+            if (Changed != null)
             {
-                g(this, new EventArgs());
+                Changed(this, new EventArgs());
             }
         }
     }
@@ -1165,9 +1155,9 @@ public class Form_NumHorScaleParams : Form
                 if (fNewVal != scale.ValueRB)
                 {
                     scale.ValueLT = fNewVal;
-                    if (g != null)
+                    if (Changed != null)
                     {
-                        g(this, new EventArgs());
+                        Changed(this, new EventArgs());
                     }
                 }
                 else
@@ -1194,9 +1184,9 @@ public class Form_NumHorScaleParams : Form
                 if (fNewVal != scale.ValueLT)
                 {
                     scale.ValueRB = fNewVal;
-                    if (g != null)
+                    if (Changed != null)
                     {
-                        g(this, new EventArgs());
+                        Changed(this, new EventArgs());
                     }
                 }
                 else
@@ -1224,9 +1214,9 @@ public class Form_NumHorScaleParams : Form
                 {
                     scale.GridStep = fNewVal;
                     ShowPhysParams();
-                    if (g != null)
+                    if (Changed != null)
                     {
-                        g(this, new EventArgs());
+                        Changed(this, new EventArgs());
                     }
                 }
                 else
@@ -1254,9 +1244,9 @@ public class Form_NumHorScaleParams : Form
                 {
                     scale.MinGridLines = nNewVal;
                     ShowPhysParams();
-                    if (g != null)
+                    if (Changed != null)
                     {
-                        g(this, new EventArgs());
+                        Changed(this, new EventArgs());
                     }
                 }
                 else
@@ -1275,9 +1265,9 @@ public class Form_NumHorScaleParams : Form
         CheckBox check = (CheckBox)sender;
         scale.AdjustLT = check.Checked;
         ShowPhysParams();
-        if (g != null)
+        if (Changed != null)
         {
-            g(this, new EventArgs());
+            Changed(this, new EventArgs());
         }
     }
 
@@ -1286,9 +1276,9 @@ public class Form_NumHorScaleParams : Form
         CheckBox check = (CheckBox)sender;
         scale.AdjustRB = check.Checked;
         ShowPhysParams();
-        if (g != null)
+        if (Changed != null)
         {
-            g(this, new EventArgs());
+            Changed(this, new EventArgs());
         }
     }
 
@@ -1296,9 +1286,9 @@ public class Form_NumHorScaleParams : Form
     {
         CheckBox check = (CheckBox)sender;
         scale.ShowLine = check.Checked;
-        if (g != null)
+        if (Changed != null)
         {
-            g(this, new EventArgs());
+            Changed(this, new EventArgs());
         }
     }
 
@@ -1307,9 +1297,9 @@ public class Form_NumHorScaleParams : Form
         CheckBox check = (CheckBox)sender;
         scale.ShowInnerTicks = check.Checked;
         panelPositions.Invalidate();
-        if (g != null)
+        if (Changed != null)
         {
-            g(this, new EventArgs());
+            Changed(this, new EventArgs());
         }
     }
 
@@ -1318,9 +1308,9 @@ public class Form_NumHorScaleParams : Form
         CheckBox check = (CheckBox)sender;
         scale.ShowEndTicks = check.Checked;
         panelPositions.Invalidate();
-        if (g != null)
+        if (Changed != null)
         {
-            g(this, new EventArgs());
+            Changed(this, new EventArgs());
         }
     }
 
@@ -1335,9 +1325,9 @@ public class Form_NumHorScaleParams : Form
                 Auxi_Convert.ClrToStr(
                 scale.LineColor, ColorStr.IN_ROWS));
             panelPositions.Invalidate();
-            if (g != null)
+            if (Changed != null)
             {
-                g(this, new EventArgs());
+                Changed(this, new EventArgs());
             }
         }
         dialog.Dispose();
@@ -1347,9 +1337,9 @@ public class Form_NumHorScaleParams : Form
     {
         scale.FlipTicks();
         panelPositions.Invalidate();
-        if (g != null)
+        if (Changed != null)
         {
-            g(this, new EventArgs());
+            Changed(this, new EventArgs());
         }
     }
 
@@ -1368,9 +1358,9 @@ public class Form_NumHorScaleParams : Form
 
         box.Text = scale.TicksLen.ToString();
         panelPositions.Invalidate();
-        if (g != null)
+        if (Changed != null)
         {
-            g(this, new EventArgs());
+            Changed(this, new EventArgs());
         }
     }
 
@@ -1386,9 +1376,9 @@ public class Form_NumHorScaleParams : Form
         nVal = Math.Min(nVal, scale.TicksLen);
         scale.SubTicksLen = nVal;
         box.Text = scale.SubTicksLen.ToString();
-        if (g != null)
+        if (Changed != null)
         {
-            g(this, new EventArgs());
+            Changed(this, new EventArgs());
         }
     }
 
@@ -1396,9 +1386,9 @@ public class Form_NumHorScaleParams : Form
     {
         int nVal = (int)((NumericUpDown)sender).Value;
         scale.SubIntervals = nVal;
-        if (g != null)
+        if (Changed != null)
         {
-            g(this, new EventArgs());
+            Changed(this, new EventArgs());
         }
     }
 
@@ -1406,9 +1396,9 @@ public class Form_NumHorScaleParams : Form
     {
         CheckBox check = (CheckBox)sender;
         scale.ShowNumLT = check.Checked;
-        if (g != null)
+        if (Changed != null)
         {
-            g(this, new EventArgs());
+            Changed(this, new EventArgs());
         }
     }
 
@@ -1416,9 +1406,9 @@ public class Form_NumHorScaleParams : Form
     {
         CheckBox check = (CheckBox)sender;
         scale.ShowNumInner = check.Checked;
-        if (g != null)
+        if (Changed != null)
         {
-            g(this, new EventArgs());
+            Changed(this, new EventArgs());
         }
     }
 
@@ -1426,9 +1416,9 @@ public class Form_NumHorScaleParams : Form
     {
         CheckBox check = (CheckBox)sender;
         scale.ShowNumRB = check.Checked;
-        if (g != null)
+        if (Changed != null)
         {
-            g(this, new EventArgs());
+            Changed(this, new EventArgs());
         }
     }
 
@@ -1438,9 +1428,9 @@ public class Form_NumHorScaleParams : Form
         scale.DecPlaces = nVal;
         // Here common Changed is fired, therefore nothing like
         // graphSketch.Invalidate():
-        if (g != null)
+        if (Changed != null)
         {
-            g(this, new EventArgs());
+            Changed(this, new EventArgs());
         }
         ShowPhysParams();
     }
@@ -1454,9 +1444,9 @@ public class Form_NumHorScaleParams : Form
             scale.TextsFont = dialog.Font;
             toolTip1.SetToolTip(btnNumsFont,
                 Auxi_Convert.FontInDetails(scale.TextsFont));
-            if (g != null)
+            if (Changed != null)
             {
-                g(this, new EventArgs());
+                Changed(this, new EventArgs());
             }
         }
         dialog.Dispose();
@@ -1472,9 +1462,9 @@ public class Form_NumHorScaleParams : Form
             toolTip1.SetToolTip(btnLabelFont,
                 Auxi_Convert.FontInDetails(scale.LabelFont));
             panelPositions.Invalidate();
-            if (g != null)
+            if (Changed != null)
             {
-                g(this, new EventArgs());
+                Changed(this, new EventArgs());
             }
         }
         dialog.Dispose();
@@ -1490,9 +1480,9 @@ public class Form_NumHorScaleParams : Form
             toolTip1.SetToolTip(btnNumsClr,
                 Auxi_Convert.ClrToStr(
                 scale.TextsColor, ColorStr.IN_ROWS));
-            if (g != null)
+            if (Changed != null)
             {
-                g(this, new EventArgs());
+                Changed(this, new EventArgs());
             }
         }
         dialog.Dispose();
@@ -1508,9 +1498,9 @@ public class Form_NumHorScaleParams : Form
             toolTip1.SetToolTip(btnLabelClr,
                 Auxi_Convert.ClrToStr(
                 scale.LabelColor, ColorStr.IN_ROWS));
-            if (g != null)
+            if (Changed != null)
             {
-                g(this, new EventArgs());
+                Changed(this, new EventArgs());
             }
         }
         dialog.Dispose();
@@ -1534,9 +1524,9 @@ public class Form_NumHorScaleParams : Form
         scale.Label = ((TextBox)sender).Text;
         panelPositions.Invalidate();
         EnableLabelPart();
-        if (g != null)
+        if (Changed != null)
         {
-            g(this, new EventArgs());
+            Changed(this, new EventArgs());
         }
     }
 
@@ -1546,9 +1536,9 @@ public class Form_NumHorScaleParams : Form
         numericLabelAngle.Value = nVal;
         scale.LabelAngle = nVal;
         panelPositions.Invalidate();
-        if (g != null)
+        if (Changed != null)
         {
-            g(this, new EventArgs());
+            Changed(this, new EventArgs());
         }
     }
 
