@@ -325,7 +325,7 @@ namespace MoveGraphLibrary
    Movers.Clear();
    for ( int n= 0; n < xyzSample.Length; n++ ) 
    {
-    MovableObject mo= new MovableObject( (GraphicalObject) ( xyzSample[n] ) );
+    MovableObject mo= new MovableObject( xyzSample[n] );
     mo.NotResizable();
     Movers.Add( mo );
    }
@@ -507,17 +507,17 @@ namespace MoveGraphLibrary
     Invalidate();  return;
    }
 
-   Point [] ptClrSamplePlane= new Point[4];
+   Point [] ptPlane= new Point[4];
 
    bool bHere= false;
-   for ( int i= 0; i < this.ptClrSamplePlane.GetLength(0); i++ )
+   for ( int i= 0; i < ptClrSamplePlane.GetLength(0); i++ )
    {
-    ptClrSamplePlane[0]= this.ptClrSamplePlane[ i, 0 ];
-    ptClrSamplePlane[1]= this.ptClrSamplePlane[ i, 1 ];
-    ptClrSamplePlane[2]= this.ptClrSamplePlane[ i, 2 ];
-    ptClrSamplePlane[3]= this.ptClrSamplePlane[ i, 3 ];
+    ptPlane[0]= ptClrSamplePlane[ i, 0 ];
+    ptPlane[1]= ptClrSamplePlane[ i, 1 ];
+    ptPlane[2]= ptClrSamplePlane[ i, 2 ];
+    ptPlane[3]= ptClrSamplePlane[ i, 3 ];
 
-    if ( Auxi_Geometry.InsideConvexPolygon( mea.Location, ptClrSamplePlane ) ) 
+    if ( Auxi_Geometry.InsideConvexPolygon( mea.Location, ptPlane ) ) 
     {
      Cursor.Current= Cursors.Hand;
 
@@ -599,16 +599,16 @@ namespace MoveGraphLibrary
   {
    if ( mea.Button == MouseButtons.Left ) 
    {
-    Point [] ptClrSamplePlane= new Point[4];
+    Point [] ptPlane= new Point[4];
 
-    for ( int i= 0; i < this.ptClrSamplePlane.GetLength(0); i++ )
+    for ( int i= 0; i < ptClrSamplePlane.GetLength(0); i++ )
     {
-     ptClrSamplePlane[0]= this.ptClrSamplePlane[ i, 0 ];
-     ptClrSamplePlane[1]= this.ptClrSamplePlane[ i, 1 ];
-     ptClrSamplePlane[2]= this.ptClrSamplePlane[ i, 2 ];
-     ptClrSamplePlane[3]= this.ptClrSamplePlane[ i, 3 ];
+     ptPlane[0]= ptClrSamplePlane[ i, 0 ];
+     ptPlane[1]= ptClrSamplePlane[ i, 1 ];
+     ptPlane[2]= ptClrSamplePlane[ i, 2 ];
+     ptPlane[3]= ptClrSamplePlane[ i, 3 ];
 
-     if ( Auxi_Geometry.InsideConvexPolygon( mea.Location, ptClrSamplePlane ) ) 
+     if ( Auxi_Geometry.InsideConvexPolygon( mea.Location, ptPlane ) ) 
      {
       int n= i / 3;
       Color colorSample;
@@ -937,8 +937,6 @@ namespace MoveGraphLibrary
 
   void MouseMove_panelDensity( object sender, System.Windows.Forms.MouseEventArgs mea )
   {
-   Panel pnlPlane= (Panel)sender;
-
    if ( bCaughtDensity_L ) 
    {
     Point ptScreen= new Point( mea.X + sizeMouseToPoint.Width, 
@@ -979,11 +977,10 @@ namespace MoveGraphLibrary
   {
    if ( mea.Button == MouseButtons.Left )
    {
-    bool bHere= false;
     for ( int n= 0; n < nBasicSamplePoints; n++ ) 
      if ( Auxi_Geometry.Distance( ptSample_L[n], mea.Location ) <= nClrMarkRadius ) 
      {
-      bCaughtSample= true;  bHere= true;
+      bCaughtSample= true;
       sizeMouseToPoint= new Size( ptSample_L[n].X - mea.X, ptSample_L[n].Y - mea.Y );
 
       movingtext= MovingText.Linear;
@@ -1042,8 +1039,6 @@ namespace MoveGraphLibrary
 
   void MouseMove_panelSketch_L( object sender, System.Windows.Forms.MouseEventArgs mea )
   {
-   Panel pnlPlane= (Panel)sender;
-
    int nCenter= (int) skyScraper.RotationCenter_Left;
 
    switch ( movingtext ) 
@@ -1102,19 +1097,18 @@ namespace MoveGraphLibrary
    {
     // Drawing the axis
     int len1= 20, len2= 80;
-    double fAngleX= (double)xyzSrc.XAxisAngle, fAngleY= (double)(xyzSrc.YAxisAngle);
     double fXAngle= (double)xyzSrc.XAxisAngle * Math.PI / 180;
     double fYAngle= (double)xyzSrc.YAxisAngle * Math.PI / 180; 
 
-    Point ptRight= new Point( ptAnchor_L.X - len1, 
+    Point ptLeft= new Point( ptAnchor_L.X - len1, 
              ptAnchor_L.Y - Convert.ToInt32(len1 * Math.Tan(fYAngle)) );
-    Point ptLeft= new Point( ptAnchor_L.X + len1, 
+    Point ptRight= new Point( ptAnchor_L.X + len1, 
                   ptAnchor_L.Y + Convert.ToInt32(len1 * Math.Tan(fYAngle)) );
-    g.DrawLine( Pens.LightGray, ptRight, ptLeft );
+    g.DrawLine( Pens.LightGray, ptLeft, ptRight );
 
-    ptRight= new Point( ptAnchor_L.X - Convert.ToInt32(len2 * Math.Cos(fXAngle)), 
+    ptLeft= new Point( ptAnchor_L.X - Convert.ToInt32(len2 * Math.Cos(fXAngle)), 
              ptAnchor_L.Y + Convert.ToInt32(len2 * Math.Sin(fXAngle)) );
-    g.DrawLine( Pens.LightGray, ptRight, ptAnchor_L );
+    g.DrawLine( Pens.LightGray, ptLeft, ptAnchor_L );
 
     Auxi_Drawing.FillEllipse( g, Color.Blue, ptAnchor_L, 2 );
 
@@ -1136,11 +1130,10 @@ namespace MoveGraphLibrary
   {
    if ( mea.Button == MouseButtons.Left )
    {
-    bool bHere= false;
     for ( int n= 0; n < nBasicSamplePoints; n++ ) 
      if ( Auxi_Geometry.Distance( ptSample_R[n], mea.Location ) <= nClrMarkRadius ) 
      {
-      bCaughtSample= true;  bHere= true;
+      bCaughtSample= true;
       sizeMouseToPoint= new Size( ptSample_R[n].X - mea.X, ptSample_R[n].Y - mea.Y );
 
       movingtext= MovingText.Linear;
@@ -1199,8 +1192,6 @@ namespace MoveGraphLibrary
 
   void MouseMove_panelSketch_R( object sender, System.Windows.Forms.MouseEventArgs mea )
   {
-   Panel pnlPlane= (Panel)sender;
-
    int nCenter= (int) skyScraper.RotationCenter_Right;
 
    switch ( movingtext ) 
@@ -1259,15 +1250,14 @@ namespace MoveGraphLibrary
    {
     // Drawing the axis
     int len1= 20, len2= 80;
-    double fAngleX= (double)xyzSrc.XAxisAngle, fAngleY= (double)(xyzSrc.YAxisAngle);
     double fXAngle= (double)xyzSrc.XAxisAngle * Math.PI / 180;
     double fYAngle= (double)xyzSrc.YAxisAngle * Math.PI / 180; 
 
-    Point ptRight= new Point( ptAnchor_R.X - len1, 
+    Point ptLeft= new Point( ptAnchor_R.X - len1, 
              ptAnchor_R.Y + Convert.ToInt32(len1 * Math.Tan(fXAngle)) );
-    Point ptLeft= new Point( ptAnchor_R.X + len1, 
+    Point ptRight= new Point( ptAnchor_R.X + len1, 
              ptAnchor_R.Y - Convert.ToInt32(len1 * Math.Tan(fXAngle)) );
-    g.DrawLine( Pens.LightGray, ptRight, ptLeft );
+    g.DrawLine( Pens.LightGray, ptLeft, ptRight );
 
     ptRight= new Point( ptAnchor_R.X + Convert.ToInt32(len2 * Math.Cos(fYAngle)), 
              ptAnchor_R.Y + Convert.ToInt32(len2 * Math.Sin(fYAngle)) );
