@@ -132,7 +132,8 @@ public static class Auxi_Drawing
         SizeF size;
         MeasureString(ctrl, str, font, out size);
         Point[] pts = TextGeometry(size, Convert.ToInt32(angle), ptCenter, TextBasicPoint.M);
-        return (new Point[] { pts[0], pts[2], pts[8], pts[6] });
+        return (new Point[] { pts[(int) TextBasicPoint.NW], pts[(int) TextBasicPoint.NE],
+                              pts[(int) TextBasicPoint.SE], pts[(int) TextBasicPoint.SW] });
     }
 
     // the text turned around its centre and, while it is rotated, its angle beside it

@@ -1039,9 +1039,9 @@ namespace MoveGraphLibrary
 		}
 		private void Click_logo(object sender, EventArgs e)
 		{
-			Form_AboutLibrary fd = new Form_AboutLibrary();
-			fd.ShowDialog();
-			fd.Dispose();
+			Form_AboutLibrary formAbout = new Form_AboutLibrary();
+			formAbout.ShowDialog();
+			formAbout.Dispose();
 		}
 		
 		// minimum radius:
