@@ -52,15 +52,15 @@ namespace Test_MoveGraphLibrary
 
         private void SaveInfoToRegistry()
         {
-            string ss = Form_Main.strRegKey + strAddRegKey;
+            string strKey = Form_Main.strRegKey + strAddRegKey;
             RegistryKey parent = null;
             try
             {
 
-                parent = Registry.CurrentUser.OpenSubKey(ss, true);
+                parent = Registry.CurrentUser.OpenSubKey(strKey, true);
                 if (parent == null)
                 {
-                    parent = Registry.CurrentUser.CreateSubKey(ss);
+                    parent = Registry.CurrentUser.CreateSubKey(strKey);
                 }
 
                 string[] str = { ClientSize.Width.ToString(), ClientSize.Height.ToString(), views.Count.ToString() };
@@ -90,12 +90,12 @@ namespace Test_MoveGraphLibrary
 
         private void RestoreFromRegistry()
         {
-            string ss = Form_Main.strRegKey + strAddRegKey;
+            string strKey = Form_Main.strRegKey + strAddRegKey;
             RegistryKey parent = null;
             try
             {
 
-                parent = Registry.CurrentUser.OpenSubKey(ss, true);
+                parent = Registry.CurrentUser.OpenSubKey(strKey, true);
                 if (parent != null)
                 {
                     string[] str = (string[])parent.GetValue(nameSizes);
@@ -382,9 +382,9 @@ namespace Test_MoveGraphLibrary
 
         private void Click_OneOfViews(object sender, EventArgs e)
         {
-            string ss = (sender as ToolStripMenuItem).Text;
+            string strName = (sender as ToolStripMenuItem).Text;
             int idx = views.Count - 1;
-            while (idx >= 0 && ss != views[idx].ViewName) { idx--; }
+            while (idx >= 0 && strName != views[idx].ViewName) { idx--; }
             if (idx >= 0)
             {
                 for (; idx > 0; idx--)

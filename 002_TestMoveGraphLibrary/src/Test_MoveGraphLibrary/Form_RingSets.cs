@@ -820,13 +820,13 @@ namespace Test_MoveGraphLibrary
                 key = Registry.CurrentUser.OpenSubKey(strKey, true);
                 if( key == null )
                     key = Registry.CurrentUser.CreateSubKey(strKey);
-                int num = ringsets.Count;
+                int nRingSets = ringsets.Count;
                 key.SetValue(nameMainParams, new string[]{
                     version.ToString(), ClientSize.Width.ToString(), ClientSize.Height.ToString(),
-                    info.Location.X.ToString(), info.Location.Y.ToString(), num.ToString()
+                    info.Location.X.ToString(), info.Location.Y.ToString(), nRingSets.ToString()
                     }
                     , RegistryValueKind.MultiString);
-                for( int i = 0; i < num; ++i )
+                for( int i = 0; i < nRingSets; ++i )
                     ringsets[i].IntoRegistry(key, "RS_" + i);
             }
             catch {}
@@ -845,12 +845,12 @@ namespace Test_MoveGraphLibrary
                     string[] vals = (string[])key.GetValue(nameMainParams);
                     if( vals != null  &&  vals.Length >= 6 )
                     {
-                        if( Convert.ToInt32(vals[0]) == 507 )
+                        if( Convert.ToInt32(vals[0]) == version )
                         {
                             ClientSize = Auxi_Convert.IntoSize(vals, 1);
                             CreateInfo(Convert.ToInt32(vals[3]), Convert.ToInt32(vals[4]));
-                            int num = Convert.ToInt32(vals[5]);
-                            for( int i = num - 1; i >= 0; --i )
+                            int nRingSets = Convert.ToInt32(vals[5]);
+                            for( int i = nRingSets - 1; i >= 0; --i )
                             {
                                 RingSet ringsetNew = RingSet.FromRegistry(this, key, "RS_" + i);
                                 if( ringsetNew != null )
