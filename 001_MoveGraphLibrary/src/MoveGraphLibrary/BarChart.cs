@@ -1059,11 +1059,6 @@ namespace MoveGraphLibrary
 
         public void IntoRegistry(RegistryKey regkey, string strAdd)
         {
-            RegistryKey rk = regkey;
-            const string azniBARFULL = nameFullBarChart;
-            const string azniBARVAL = nameBarChartValues;
-
-            string nm = azniBARFULL + strAdd;
             string[] sz = new string[] {
                 pureArea.Area.X.ToString(),
                 pureArea.Area.Y.ToString(),
@@ -1089,7 +1084,7 @@ namespace MoveGraphLibrary
                 nSegments.ToString()
             };
 
-            rk.SetValue(nm, sz, RegistryValueKind.MultiString);
+            regkey.SetValue(nameFullBarChart + strAdd, sz, RegistryValueKind.MultiString);
             string[] vals;
             if (fVal != null)
             {
@@ -1101,7 +1096,7 @@ namespace MoveGraphLibrary
             else
                 vals = new string[] { "0" };
             
-            regkey.SetValue(azniBARVAL + strAdd, vals, RegistryValueKind.MultiString);
+            regkey.SetValue(nameBarChartValues + strAdd, vals, RegistryValueKind.MultiString);
 
             this.MainArea.IntoRegistry(regkey, strAdd);
             this.TextScale.IntoRegistry(regkey, strAdd);

@@ -389,13 +389,11 @@ namespace MoveGraphLibrary
                 int ln = 0;
                 if (pt_LT.X == pt_RB.X)
                 {
-                    Point pt = PointLT;
-                    ln = Math.Abs(pt.Y - PointRB.Y);
+                    ln = Math.Abs(PointLT.Y - PointRB.Y);
                 }
                 else if (pt_LT.Y == pt_RB.Y)
                 {
-                    Point pt = PointLT;
-                    ln = Math.Abs(pt.X - PointRB.X);
+                    ln = Math.Abs(PointLT.X - PointRB.X);
                 }
                 return (ln);
             }
@@ -785,7 +783,7 @@ namespace MoveGraphLibrary
                                 ((int)TextsDrawingDirection).ToString(),
                                 ShowTexts.ToString(),  ((int)RotationCenter).ToString(),
                                 RotCenterXshift.ToString(), RotCenterYshift.ToString(),
-                                TextsAngle.ToString(), TextsFont.Name.ToString(),
+                                TextsAngle.ToString(), TextsFont.Name,
                                 TextsFont.Size.ToString(), TextsFont.SizeInPoints.ToString(),
                                 ((int)TextsFont.Style).ToString(),
                                 TextsColor.R.ToString(), TextsColor.G.ToString(), TextsColor.B.ToString()
@@ -810,10 +808,10 @@ namespace MoveGraphLibrary
             String[] vsLine = (String[])regkey.GetValue(nameLineTxsc + strAdd);
             if (vsLine != null && vsLine.Length >= 11)
             {
-                Point pt_LT = new Point(Convert.ToInt32(vsLine[0]), Convert.ToInt32(vsLine[1]));
-                Point pt_RB = new Point(Convert.ToInt32(vsLine[2]), Convert.ToInt32(vsLine[3]));
+                Point ptLT = new Point(Convert.ToInt32(vsLine[0]), Convert.ToInt32(vsLine[1]));
+                Point ptRB = new Point(Convert.ToInt32(vsLine[2]), Convert.ToInt32(vsLine[3]));
                 Side sd = (Side)Convert.ToInt32(vsLine[4]);
-                SetEndPoints(pt_LT, pt_RB, sd);
+                SetEndPoints(ptLT, ptRB, sd);
                 this.TicksLen = Convert.ToInt32(vsLine[5]);
                 this.ShowLine = Convert.ToBoolean(vsLine[6]);
                 this.ShowTicks = Convert.ToBoolean(vsLine[7]);
